@@ -99,14 +99,6 @@ namespace Clinic
             suffer_insert.Show();
         }
         /// <summary>
-        /// 设定处方
-        /// </summary>
-        private void 设定处方ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Recipe recipe = new Recipe();
-            recipe.Show();
-        }
-        /// <summary>
         /// 查询购物者
         /// </summary>
         private void textBox_balance_suffer_name_TextChanged(object sender, EventArgs e)

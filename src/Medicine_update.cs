@@ -391,6 +391,7 @@ namespace Clinic
             this.Name = "Medicine_update";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "商品信息更改";
+            this.Load += new EventHandler(this.Medicine_update_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((ISupportInitialize)(this.dataGridView_medicine_update)).EndInit();

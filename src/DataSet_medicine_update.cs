@@ -1,0 +1,16 @@
+using System.Data;
+
+namespace Clinic
+{
+    /// <summary>
+    /// 类型化数据集：含表 medicine；窗体用 Fill 填入的结果另成一表（Tables[1]）。
+    /// </summary>
+    public class DataSet_medicine_update : DataSet
+    {
+        public DataSet_medicine_update()
+        {
+            this.DataSetName = "DataSet_medicine_update";
+            this.Tables.Add("medicine");
+        }
+    }
+}
