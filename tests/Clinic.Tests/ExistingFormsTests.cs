@@ -55,7 +55,7 @@ namespace Clinic.Tests
             grid.Rows[0].Cells["indexDataGridViewTextBoxColumn"].Value = "0";
             Tick(grid, 1, "indexDataGridViewTextBoxColumn");
             Assert.Equal(new[] { "删除成功！" }, Boxes(() => Call(form, "button2_Click")));
-            Assert.Equal(new object[] { 1L, 3L }, Sql("select id from medicine").Select(r => r[0]));
+            Assert.Equal(new object[] { 1L, 3L }, Sql("select id from medicine order by id").Select(r => r[0]));
             Assert.Equal(new[] { "食盐" }, Grid(grid, "nameDataGridViewTextBoxColumn"));
         }
 
