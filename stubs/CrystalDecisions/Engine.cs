@@ -1,5 +1,6 @@
 // Stand-in for the Crystal Reports engine (a renderer): a report is its sections' text objects
-// and the DataSet it is given. No .rpt file is read; each report class lays out its own objects.
+// and the DataSet it is given. No .rpt file is read; each report class puts its own objects into
+// the five sections that every report has (Section1 report header ... Section5 page footer).
 using System.Collections.Generic;
 using System.Data;
 
@@ -37,6 +38,12 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class ReportDocument
     {
+        public ReportDocument()
+        {
+            for (int i = 1; i <= 5; i++)
+                ReportDefinition.Sections.Add(new Section { Name = "Section" + i });
+        }
+
         public ReportDefinition ReportDefinition { get; } = new ReportDefinition();
 
         public string FileName { get; private set; }

@@ -67,9 +67,19 @@ namespace Clinic.Tests
             return Application.OpenForms.OfType<T>().Last();
         }
 
+        /// <summary>A member of the form's class or of the class it derives from.</summary>
+        static TMember Member<TMember>(object form, Func<Type, TMember> find) where TMember : class
+        {
+            for (Type type = form.GetType(); ; type = type.BaseType)
+                if (find(type) != null)
+                    return find(type);
+        }
+
+        const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+
         protected static T Get<T>(object form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            return (T)Member(form, t => t.GetField(name, Own)).GetValue(form);
         }
 
         protected static void SetText(object form, string control, string text)
@@ -85,8 +95,7 @@ namespace Clinic.Tests
         /// <summary>Calls a handler; with no arguments it gets (null, EventArgs.Empty).</summary>
         protected static void Call(object form, string handler, params object[] args)
         {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(form, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+            Member(form, t => t.GetMethod(handler, Own)).Invoke(form, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
         }
 
         /// <summary>
