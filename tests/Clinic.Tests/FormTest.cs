@@ -59,6 +59,51 @@ namespace Clinic.Tests
             return Sql(sql, values).Select(r => r[0]).FirstOrDefault();
         }
 
+        /// <summary>
+        /// 张三's household (balance 10) with the shoppers 张三 and 李四, repaid in 2020, and three goods.
+        /// </summary>
+        protected static void SeedHousehold()
+        {
+            Sql("insert into housemaster(id,name,address,balance) values(1,'张三','东街',10)");
+            Sql("insert into suffer(id,name,housemaster_id,relation) values(1,'张三',1,'户主'),(2,'李四',1,'妻子')");
+            Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,'2020-01-01 00:00:00',0,0)");
+            Sql("insert into medicine(id,name,factor,standard,unit,price) values(1,'食盐','盐厂','500g','袋',2.5),(2,'酱油','酱厂','1L','瓶',8),(3,'白糖','糖厂','1kg','袋',6)");
+        }
+
+        protected static Main Show()
+        {
+            Main main = new Main();
+            main.Show();
+            return main;
+        }
+
+        /// <summary>The main screen with 张三's household confirmed for the shopper 李四.</summary>
+        protected static Main Ready()
+        {
+            Main main = Show();
+            SetText(main, "textBox_balance_housemaster_name", "张三");
+            Get<ComboBox>(main, "comboBox_balance_suffer_name").SelectedIndex = 1;
+            Call(main, "button19_Click");
+            return main;
+        }
+
+        /// <summary>Searches a good by its full name, sets the amount and adds it to the bag.</summary>
+        protected static void Add(Main main, string name, string amount)
+        {
+            SetText(main, "textBox_balance_medicine_name", name);
+            SetText(main, "textBox_balance_medicine_amount", amount);
+            Assert.Empty(Boxes(() => Call(main, "button5_Click")));
+        }
+
+        /// <summary>Posts a bag of 2 食盐 and 1 酱油 (13) for 李四 through the main screen.</summary>
+        protected static void PostBill()
+        {
+            Main main = Ready();
+            Add(main, "食盐", "2");
+            Add(main, "酱油", "1");
+            Boxes(() => Call(main, "button_balance_insert_Click"), "Yes");
+        }
+
         /// <summary>Opens the form as Main's menu handler does, and returns it.</summary>
         protected static T Open<T>(string menuHandler) where T : Form
         {

@@ -11,35 +11,7 @@ namespace Clinic.Tests
     {
         public MainTests()
         {
-            Sql("insert into housemaster(id,name,address,balance) values(1,'张三','东街',10)");
-            Sql("insert into suffer(id,name,housemaster_id,relation) values(1,'张三',1,'户主'),(2,'李四',1,'妻子')");
-            Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,'2020-01-01 00:00:00',0,0)");
-            Sql("insert into medicine(id,name,factor,standard,unit,price) values(1,'食盐','盐厂','500g','袋',2.5),(2,'酱油','酱厂','1L','瓶',8),(3,'白糖','糖厂','1kg','袋',6)");
-        }
-
-        static Main Show()
-        {
-            Main main = new Main();
-            main.Show();
-            return main;
-        }
-
-        /// <summary>The main screen with 张三's household confirmed for the shopper 李四.</summary>
-        static Main Ready()
-        {
-            Main main = Show();
-            SetText(main, "textBox_balance_housemaster_name", "张三");
-            Get<ComboBox>(main, "comboBox_balance_suffer_name").SelectedIndex = 1;
-            Call(main, "button19_Click");
-            return main;
-        }
-
-        /// <summary>Searches a good by its full name, sets the amount and adds it to the bag.</summary>
-        static void Add(Main main, string name, string amount)
-        {
-            SetText(main, "textBox_balance_medicine_name", name);
-            SetText(main, "textBox_balance_medicine_amount", amount);
-            Assert.Empty(Boxes(() => Call(main, "button5_Click")));
+            SeedHousehold();
         }
 
         [Fact]
