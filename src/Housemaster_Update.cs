@@ -9,7 +9,7 @@ using Clinic.BaseClass;
 namespace Clinic
 {
     /// <summary>
-    /// 户主信息修改：按姓名的一部分查找户主，勾选的行写回姓名和住址。
+    /// 户主信息修改：按姓名的一部分查找户主，勾选的行写回姓名和住址（户主本人这个购物者随之改名）。
     /// </summary>
     public class Housemaster_Update : Form
     {
@@ -66,10 +66,17 @@ namespace Clinic
                         MessageBox.Show("您输入的第" + rowNumber + "行的户主姓名为空！");
                         continue;
                     }
+                    object id = row.Cells["idDataGridViewTextBoxColumn"].Value;
+                    // 户主本人也是这一户的购物者，一并改名，临时还款按户主姓名查找购物者。
+                    OleDbCommand cmd1 = new OleDbCommand("update suffer set name=? where housemaster_id=? and name=(select name from housemaster where id=?)", conn);
+                    cmd1.Parameters.AddWithValue("@name", name);
+                    cmd1.Parameters.AddWithValue("@housemaster_id", id);
+                    cmd1.Parameters.AddWithValue("@id", id);
+                    cmd1.ExecuteNonQuery();
                     OleDbCommand cmd = new OleDbCommand("update housemaster set name=?,address=? where id=?", conn);
                     cmd.Parameters.AddWithValue("@name", name);
                     cmd.Parameters.AddWithValue("@address", row.Cells["addressDataGridViewTextBoxColumn"].Value.ToString());
-                    cmd.Parameters.AddWithValue("@id", row.Cells["idDataGridViewTextBoxColumn"].Value);
+                    cmd.Parameters.AddWithValue("@id", id);
                     cmd.ExecuteNonQuery();
                     MessageBox.Show("修改成功！");
                 }

@@ -52,6 +52,7 @@ namespace Clinic.Tests
         public void HouseholdsFoundByPartOfTheNameAreRewritten()
         {
             Sql("insert into housemaster(name,address,balance) values('张三','东街',0),('张四','东街',0),('李五','西街',0)");
+            Sql("insert into suffer(name,housemaster_id,relation) values('张四',2,'户主'),('王二',2,'儿子')");
             Housemaster_Update form = Open<Housemaster_Update>("购物者信息管理ToolStripMenuItem_Click");
             SetText(form, "textBox_name", "张");
             DataGridView grid = Get<DataGridView>(form, "dataGridView_housemaster_update");
@@ -62,6 +63,7 @@ namespace Clinic.Tests
             Tick(grid, 1, "indexDataGridViewTextBoxColumn");
             Assert.Equal(new[] { "修改成功！" }, Boxes(() => Call(form, "button1_Click")));
             Assert.Equal(new[] { "张三|东街", "张思|南街", "李五|西街" }, Sql("select name,address from housemaster order by id").Select(r => string.Join("|", r)));
+            Assert.Equal(new object[] { "张思", "王二" }, Sql("select name from suffer order by id").Select(r => r[0]));
         }
 
         [Fact]
