@@ -38,23 +38,15 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbConnection : IDisposable
+    public class OleDbConnection
     {
         internal readonly SqliteConnection Sqlite;
 
         public OleDbConnection(string connectionString)
         {
-            ConnectionString = connectionString;
             Match source = Regex.Match(connectionString, @"Data Source=([^;]*)", RegexOptions.IgnoreCase);
             string file = source.Groups[1].Value.Replace('\\', '/');
             Sqlite = new SqliteConnection("Data Source=" + file + ";FailIfMissing=True");
-        }
-
-        public string ConnectionString { get; private set; }
-
-        public ConnectionState State
-        {
-            get { return Sqlite.State; }
         }
 
         public void Open()
@@ -65,11 +57,6 @@ namespace System.Data.OleDb
         public void Close()
         {
             Sqlite.Close();
-        }
-
-        public void Dispose()
-        {
-            Sqlite.Dispose();
         }
     }
 

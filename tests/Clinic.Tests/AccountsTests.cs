@@ -15,12 +15,6 @@ namespace Clinic.Tests
             SeedHousehold();
         }
 
-        static ReportDocument Report(Form form)
-        {
-            Control viewer = Get<Control>(form, "crystalReportViewer1");
-            return (ReportDocument)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
-        }
-
         [Fact]
         public void RepaymentClosesTheAccountUpToNow()
         {

@@ -70,7 +70,7 @@ namespace Clinic.Tests
             SetText(form, "textBox_select_fare_housemaster_name", "");
             Assert.Empty(Boxes(() => SetText(form, "textBox_select_fare_housemaster_name", "张三")));
             Call(form, "button1_Click");
-            ReportDocument report = (ReportDocument)Get<Control>(form, "crystalReportViewer1").GetType().GetProperty("ReportSource").GetValue(Get<Control>(form, "crystalReportViewer1"));
+            ReportDocument report = Report(form);
             Assert.Equal(new object[] { "食盐" }, report.DataSource.Tables["balance"].Rows.Cast<System.Data.DataRow>().Select(r => r["medicine_name"]));
             Assert.Equal(new object[] { 50.0 }, report.DataSource.Tables["encash"].Rows.Cast<System.Data.DataRow>().Select(r => r["paid"]));
             Assert.Equal("本超市陈账购物欠款详单", ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["text8"]).Text);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -182,6 +183,13 @@ namespace Clinic.Tests
                 timer.Dispose();
             }
             return texts;
+        }
+
+        /// <summary>The report that a form's crystalReportViewer1 shows.</summary>
+        protected static ReportDocument Report(Form form)
+        {
+            Control viewer = Get<Control>(form, "crystalReportViewer1");
+            return (ReportDocument)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
         }
 
         protected static List<string> Grid(DataGridView grid, string column)

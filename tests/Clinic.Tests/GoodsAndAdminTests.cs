@@ -61,8 +61,7 @@ namespace Clinic.Tests
             Sql("insert into zxc(kew,qwe) values('owner01','好邻居超市')");
             Sql("insert into medicine(name,factor,standard,unit,price) values('食盐','盐厂','500g','袋',2.5),('酱油','酱厂','1L','瓶',8)");
             Medicine_detail_print form = Open<Medicine_detail_print>("打印商品详单ToolStripMenuItem_Click");
-            Control viewer = Get<Control>(form, "crystalReportViewer1");
-            ReportDocument report = (ReportDocument)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+            ReportDocument report = Report(form);
             Assert.Equal("好邻居超市商品详单", ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["text8"]).Text);
             Assert.Equal(new[] { "食盐|盐厂|500g|袋|2.5", "酱油|酱厂|1L|瓶|8" }, report.DataSource.Tables["medicine"].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
         }
