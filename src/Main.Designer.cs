@@ -680,7 +680,7 @@ namespace Clinic
             this.dataGridView_medicine_select.Margin = new System.Windows.Forms.Padding(0);
             this.dataGridView_medicine_select.Name = "dataGridView_medicine_select";
             this.dataGridView_medicine_select.RowHeadersWidth = 4;
-            this.dataGridView_medicine_select.RowTemplate.Height = 12;
+            this.dataGridView_medicine_select.RowTemplate.Height = 23;
             this.dataGridView_medicine_select.Size = new System.Drawing.Size(423, 150);
             this.dataGridView_medicine_select.TabIndex = 7;
             this.dataGridView_medicine_select.Tag = "";

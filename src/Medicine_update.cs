@@ -158,16 +158,6 @@ namespace Clinic
                         OleDbCommand thiscmd = new OleDbCommand(thissql, conn);
                         thiscmd.ExecuteNonQuery();
 
-                        // Re-runs the current search so the grid drops the deleted row.
-                        OleDbDataAdapter odda = new OleDbDataAdapter("select id,name,factor,unit,standard,price from medicine where name like ?", conn);
-                        odda.SelectCommand.Parameters.AddWithValue("@name", "%" + textBox_name.Text + "%");
-                        DataSet_medicine_update ds1 = new DataSet_medicine_update();
-                        odda.Fill(ds1);
-
-                        DataTable dt1 = new DataTable();
-                        dt1 = ds1.Tables[1];
-
-                        dataGridView_medicine_update.DataSource = dt1;
                         MessageBox.Show("删除成功！");
                     }
                     catch
@@ -178,6 +168,17 @@ namespace Clinic
 
             }
 
+            // Re-runs the current search once, after the loop, so the grid drops the deleted rows
+            // without clearing the ticks that the loop still reads.
+            OleDbDataAdapter odda = new OleDbDataAdapter("select id,name,factor,unit,standard,price from medicine where name like ?", conn);
+            odda.SelectCommand.Parameters.AddWithValue("@name", "%" + textBox_name.Text + "%");
+            DataSet_medicine_update ds1 = new DataSet_medicine_update();
+            odda.Fill(ds1);
+
+            DataTable dt1 = new DataTable();
+            dt1 = ds1.Tables[1];
+
+            dataGridView_medicine_update.DataSource = dt1;
             conn.Close();
         }
 

@@ -16,6 +16,8 @@ namespace Clinic
     public class Select_fare_by_housemaster_old_particular : Form
     {
         private IContainer components;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem 退出ToolStripMenuItem;
         private Button button2;
         private Button button1;
         private Label label2;
@@ -53,6 +55,8 @@ namespace Clinic
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Select_fare_by_housemaster_old_particular));
+            this.menuStrip1 = new MenuStrip();
+            this.退出ToolStripMenuItem = new ToolStripMenuItem();
             this.button2 = new Button();
             this.button1 = new Button();
             this.label2 = new Label();
@@ -61,11 +65,29 @@ namespace Clinic
             this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
             this.CrystalReport_old_particular1 = new CrystalReport_old_particular();
             this.CrystalReport_particular1 = new CrystalReport_particular();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] {
+            this.退出ToolStripMenuItem});
+            this.menuStrip1.Location = new Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new Size(839, 25);
+            this.menuStrip1.TabIndex = 27;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // 退出ToolStripMenuItem
+            // 
+            this.退出ToolStripMenuItem.Name = "退出ToolStripMenuItem";
+            this.退出ToolStripMenuItem.Size = new Size(44, 21);
+            this.退出ToolStripMenuItem.Text = "退出";
+            this.退出ToolStripMenuItem.Click += new EventHandler(this.退出ToolStripMenuItem_Click);
             // 
             // button2
             // 
-            this.button2.Location = new Point(461, 9);
+            this.button2.Location = new Point(461, 34);
             this.button2.Name = "button2";
             this.button2.Size = new Size(75, 23);
             this.button2.TabIndex = 2;
@@ -75,7 +97,7 @@ namespace Clinic
             // 
             // button1
             // 
-            this.button1.Location = new Point(361, 8);
+            this.button1.Location = new Point(361, 33);
             this.button1.Name = "button1";
             this.button1.Size = new Size(75, 23);
             this.button1.TabIndex = 1;
@@ -87,7 +109,7 @@ namespace Clinic
             // 
             this.label2.AutoSize = true;
             this.label2.ForeColor = Color.Red;
-            this.label2.Location = new Point(200, 12);
+            this.label2.Location = new Point(200, 37);
             this.label2.Name = "label2";
             this.label2.Size = new Size(125, 12);
             this.label2.TabIndex = 23;
@@ -95,7 +117,7 @@ namespace Clinic
             // 
             // textBox_select_fare_housemaster_name
             // 
-            this.textBox_select_fare_housemaster_name.Location = new Point(83, 9);
+            this.textBox_select_fare_housemaster_name.Location = new Point(83, 34);
             this.textBox_select_fare_housemaster_name.Name = "textBox_select_fare_housemaster_name";
             this.textBox_select_fare_housemaster_name.Size = new Size(100, 21);
             this.textBox_select_fare_housemaster_name.TabIndex = 0;
@@ -104,7 +126,7 @@ namespace Clinic
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(11, 12);
+            this.label1.Location = new Point(11, 37);
             this.label1.Name = "label1";
             this.label1.Size = new Size(53, 12);
             this.label1.TabIndex = 21;
@@ -115,7 +137,7 @@ namespace Clinic
             this.crystalReportViewer1.ActiveViewIndex = 0;
             this.crystalReportViewer1.BorderStyle = BorderStyle.FixedSingle;
             this.crystalReportViewer1.DisplayGroupTree = false;
-            this.crystalReportViewer1.Location = new Point(0, 38);
+            this.crystalReportViewer1.Location = new Point(0, 63);
             this.crystalReportViewer1.Name = "crystalReportViewer1";
             this.crystalReportViewer1.ReportSource = this.CrystalReport_old_particular1;
             this.crystalReportViewer1.Size = new Size(839, 740);
@@ -133,9 +155,12 @@ namespace Clinic
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBox_select_fare_housemaster_name);
             this.Controls.Add(this.label1);
+            this.Controls.Add(this.menuStrip1);
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.Name = "Select_fare_by_housemaster_old_particular";
             this.Text = "按照户主陈账查询界面";
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -15,6 +15,8 @@ namespace Clinic
     public class Select_fare_by_housemaster_particular : Form
     {
         private IContainer components;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem 退出ToolStripMenuItem;
         private Button button2;
         private Button button1;
         private Label label2;
@@ -94,6 +96,11 @@ namespace Clinic
             textBox_select_fare_housemaster_name.Text = "";
         }
 
+        private void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -105,17 +112,37 @@ namespace Clinic
 
         private void InitializeComponent()
         {
+            this.menuStrip1 = new MenuStrip();
+            this.退出ToolStripMenuItem = new ToolStripMenuItem();
             this.button2 = new Button();
             this.button1 = new Button();
             this.label2 = new Label();
             this.textBox_select_fare_housemaster_name = new TextBox();
             this.label1 = new Label();
             this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] {
+            this.退出ToolStripMenuItem});
+            this.menuStrip1.Location = new Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new Size(839, 25);
+            this.menuStrip1.TabIndex = 27;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // 退出ToolStripMenuItem
+            // 
+            this.退出ToolStripMenuItem.Name = "退出ToolStripMenuItem";
+            this.退出ToolStripMenuItem.Size = new Size(44, 21);
+            this.退出ToolStripMenuItem.Text = "退出";
+            this.退出ToolStripMenuItem.Click += new EventHandler(this.退出ToolStripMenuItem_Click);
             // 
             // button2
             // 
-            this.button2.Location = new Point(461, 9);
+            this.button2.Location = new Point(461, 34);
             this.button2.Name = "button2";
             this.button2.Size = new Size(75, 23);
             this.button2.TabIndex = 2;
@@ -125,7 +152,7 @@ namespace Clinic
             // 
             // button1
             // 
-            this.button1.Location = new Point(361, 8);
+            this.button1.Location = new Point(361, 33);
             this.button1.Name = "button1";
             this.button1.Size = new Size(75, 23);
             this.button1.TabIndex = 1;
@@ -137,13 +164,13 @@ namespace Clinic
             // 
             this.label2.AutoSize = true;
             this.label2.ForeColor = Color.Red;
-            this.label2.Location = new Point(200, 12);
+            this.label2.Location = new Point(200, 37);
             this.label2.Name = "label2";
             this.label2.Text = "请填入正确的户主姓名";
             // 
             // textBox_select_fare_housemaster_name
             // 
-            this.textBox_select_fare_housemaster_name.Location = new Point(83, 9);
+            this.textBox_select_fare_housemaster_name.Location = new Point(83, 34);
             this.textBox_select_fare_housemaster_name.Name = "textBox_select_fare_housemaster_name";
             this.textBox_select_fare_housemaster_name.Size = new Size(100, 21);
             this.textBox_select_fare_housemaster_name.TabIndex = 0;
@@ -152,7 +179,7 @@ namespace Clinic
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(11, 12);
+            this.label1.Location = new Point(11, 37);
             this.label1.Name = "label1";
             this.label1.Text = "户主姓名";
             // 
@@ -161,9 +188,9 @@ namespace Clinic
             this.crystalReportViewer1.ActiveViewIndex = 0;
             this.crystalReportViewer1.BorderStyle = BorderStyle.FixedSingle;
             this.crystalReportViewer1.DisplayGroupTree = false;
-            this.crystalReportViewer1.Location = new Point(0, 38);
+            this.crystalReportViewer1.Location = new Point(0, 63);
             this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.Size = new Size(839, 712);
+            this.crystalReportViewer1.Size = new Size(839, 687);
             this.crystalReportViewer1.TabIndex = 3;
             // 
             // Select_fare_by_housemaster_particular
@@ -178,10 +205,13 @@ namespace Clinic
             this.Controls.Add(this.label2);
             this.Controls.Add(this.textBox_select_fare_housemaster_name);
             this.Controls.Add(this.label1);
+            this.Controls.Add(this.menuStrip1);
             this.Name = "Select_fare_by_housemaster_particular";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "详细账单查询";
             this.Load += new EventHandler(this.Select_fare_by_housemaster_particular_Load);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

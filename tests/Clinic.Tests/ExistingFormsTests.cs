@@ -52,11 +52,10 @@ namespace Clinic.Tests
             Assert.Equal(new[] { "修改成功！" }, Boxes(() => Call(form, "button1_Click_1")));
             Assert.Equal(3.0, Scalar("select price from medicine where id=1"));
 
-            grid.Rows[0].Cells["indexDataGridViewTextBoxColumn"].Value = "0";
             Tick(grid, 1, "indexDataGridViewTextBoxColumn");
-            Assert.Equal(new[] { "删除成功！" }, Boxes(() => Call(form, "button2_Click")));
-            Assert.Equal(new object[] { 1L, 3L }, Sql("select id from medicine order by id").Select(r => r[0]));
-            Assert.Equal(new[] { "食盐" }, Grid(grid, "nameDataGridViewTextBoxColumn"));
+            Assert.Equal(new[] { "删除成功！", "删除成功！" }, Boxes(() => Call(form, "button2_Click")));
+            Assert.Equal(new object[] { 3L }, Sql("select id from medicine order by id").Select(r => r[0]));
+            Assert.Empty(Grid(grid, "nameDataGridViewTextBoxColumn"));
         }
 
         [Fact]
