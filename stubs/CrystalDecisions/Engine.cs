@@ -26,8 +26,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 
     public class Section
     {
-        public string Name { get; set; }
-
         public ReportObjects ReportObjects { get; } = new ReportObjects();
     }
 
@@ -41,18 +39,15 @@ namespace CrystalDecisions.CrystalReports.Engine
         public ReportDocument()
         {
             for (int i = 1; i <= 5; i++)
-                ReportDefinition.Sections.Add(new Section { Name = "Section" + i });
+                ReportDefinition.Sections.Add(new Section());
         }
 
         public ReportDefinition ReportDefinition { get; } = new ReportDefinition();
-
-        public string FileName { get; private set; }
 
         public DataSet DataSource { get; private set; }
 
         public void Load(string filename)
         {
-            FileName = filename;
         }
 
         public void SetDataSource(DataSet dataSet)

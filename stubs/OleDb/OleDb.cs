@@ -18,8 +18,6 @@ namespace System.Data.OleDb
 
     public class OleDbParameter
     {
-        public string ParameterName { get; set; }
-
         public object Value { get; set; }
     }
 
@@ -27,7 +25,7 @@ namespace System.Data.OleDb
     {
         public OleDbParameter AddWithValue(string parameterName, object value)
         {
-            OleDbParameter parameter = new OleDbParameter { ParameterName = parameterName, Value = value };
+            OleDbParameter parameter = new OleDbParameter { Value = value };
             Add(parameter);
             return parameter;
         }
