@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -117,8 +118,11 @@ namespace Clinic.Tests
         static TMember Member<TMember>(object form, Func<Type, TMember> find) where TMember : class
         {
             for (Type type = form.GetType(); ; type = type.BaseType)
-                if (find(type) != null)
-                    return find(type);
+            {
+                TMember member = find(type);
+                if (member != null)
+                    return member;
+            }
         }
 
         const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
@@ -188,8 +192,7 @@ namespace Clinic.Tests
         /// <summary>The report that a form's crystalReportViewer1 shows.</summary>
         protected static ReportDocument Report(Form form)
         {
-            Control viewer = Get<Control>(form, "crystalReportViewer1");
-            return (ReportDocument)viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+            return (ReportDocument)Get<CrystalReportViewer>(form, "crystalReportViewer1").ReportSource;
         }
 
         protected static List<string> Grid(DataGridView grid, string column)

@@ -20,8 +20,7 @@ namespace Clinic.Tests
             Assert.Equal(new[] { "商品 食盐 添加成功！" }, Boxes(() => Call(form, "button1_Click")));
             Assert.Equal(new object[] { "食盐", "盐厂", "500g", "袋", 2.5 }, Sql("select name,factor,standard,unit,price from medicine").Single());
 
-            Main main = new Main();
-            main.Show();
+            Main main = Show();
             SetText(main, "textBox_balance_medicine_name", "食盐");
             Assert.Equal("2.5", Text(main, "label_balance_medicine_price"));
         }

@@ -30,8 +30,7 @@ namespace Clinic.Tests
             SetText(form, "textBox_housemaster_name", "张三");
             Boxes(() => Call(form, "button1_Click"));
 
-            Main main = new Main();
-            main.Show();
+            Main main = Show();
             SetText(main, "textBox_balance_housemaster_name", "张三");
             Assert.Equal("张三", Get<ComboBox>(main, "comboBox_balance_suffer_name").Text);
             Assert.Empty(Boxes(() => Call(main, "button19_Click")));
