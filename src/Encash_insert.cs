@@ -67,8 +67,8 @@ namespace Clinic
                     groupBox_encash.Enabled = true;
                     groupBox_insert_fare.Enabled = true;
 
-                    // id 最大的一条是最近一次还款。
-                    OleDbDataAdapter odda1 = new OleDbDataAdapter("select time,paid,owe from Encash where housemaster_id=" + housemaster_id + " order by id desc", conn);
+                    // 时间最晚的一条是最近一次还款。
+                    OleDbDataAdapter odda1 = new OleDbDataAdapter("select time,paid,owe from Encash where housemaster_id=" + housemaster_id + " order by time desc,id desc", conn);
                     DataSet ds1 = new DataSet();
                     odda1.Fill(ds1);
                     if (ds1.Tables[0].Rows.Count > 0)
@@ -101,9 +101,12 @@ namespace Clinic
                 MessageBox.Show("还款金额必须是数字！");
                 return;
             }
-            double owe = housemaster_balance - paid;
             OleDbConnection conn = ConnClass.DataConn();
             conn.Open();
+            // 按现在的余额算，别的窗口在查找之后记的账也算在内。
+            OleDbCommand cmd0 = new OleDbCommand("select balance from housemaster where id=?", conn);
+            cmd0.Parameters.AddWithValue("@id", housemaster_id);
+            double owe = Convert.ToDouble(cmd0.ExecuteScalar()) - paid;
             OleDbCommand cmd = new OleDbCommand("insert into Encash([housemaster_id],[time],[paid],[owe]) values(?,?,?,?)", conn);
             cmd.Parameters.AddWithValue("@housemaster_id", housemaster_id);
             cmd.Parameters.Add("@time", OleDbType.Date).Value = DateTime.Now;

@@ -121,7 +121,8 @@ namespace Clinic
                 da.Fill(ds);
                 balance_housemaster_name = textBox_balance_housemaster_name.ToString();
                 balance_housemaster_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
-                // The balance is cached here, and posting adds the bill to this cached value.
+                // The balance is cached here; posting adds the bill to the stored balance, not to
+                // this copy.
                 housemaster_balance = Convert.ToDouble(ds.Tables[0].Rows[0][1].ToString());
                 OleDbCommand sum_cmd = new OleDbCommand("select count(*) from suffer where housemaster_id=" + balance_housemaster_id, con);
                 int num = Convert.ToInt32(sum_cmd.ExecuteScalar());
@@ -377,6 +378,17 @@ namespace Clinic
         /// </summary>
         private void button_balance_insert_Click(object sender, EventArgs e)
         {
+            if (dataGridView_balance.Rows.Count == 0)
+            {
+                MessageBox.Show("购物袋里没有商品，请先放入商品！");
+                return;
+            }
+            double number;
+            if (!double.TryParse(this.textBox_real_money.Text, out number))
+            {
+                MessageBox.Show("实收金额不是数字，请重新填写！");
+                return;
+            }
             DialogResult result = MessageBox.Show(this,"您确定添加 "+this.textBox_balance_housemaster_name.Text+" 的账目吗？", "确定记账对话框", MessageBoxButtons.YesNo);
             if (result == DialogResult.Yes)
             {
@@ -403,11 +415,11 @@ namespace Clinic
                     cmd2.ExecuteNonQuery();
                     //更新户主余额
                     this.housemaster_balance += sum_money;
-                    // This writes the cached balance plus this bill as an absolute value, not an
-                    // increment done in SQL. A change made to the balance elsewhere after the
-                    // household was looked up is replaced by this value.
-                    string sql = "update housemaster set balance=" + housemaster_balance + " where id=" + balance_housemaster_id;
+                    // The bill is added to the stored balance in SQL, so a change made to the
+                    // balance elsewhere after the household was looked up is kept.
+                    string sql = "update housemaster set balance=balance+? where id=" + balance_housemaster_id;
                     OleDbCommand cmd3 = new OleDbCommand(sql, con);
+                    cmd3.Parameters.AddWithValue("@money", sum_money);
                     cmd3.ExecuteNonQuery();
                     OleDbDataAdapter da2 = new OleDbDataAdapter("select id from balance where housemaster_id=" + balance_housemaster_id+ "and suffer_id=" + balance_suffer_id + "and money=" + sum_money + " and time=#" + time + "#", con);
                     DataSet ds1 = new DataSet();
@@ -452,8 +464,9 @@ namespace Clinic
                     cmd6.ExecuteNonQuery();
                     //更新户主余额
                     this.housemaster_balance += real_money;
-                    string sql = "update housemaster set balance=" + housemaster_balance + " where id=" + balance_housemaster_id;
+                    string sql = "update housemaster set balance=balance+? where id=" + balance_housemaster_id;
                     OleDbCommand cmd7 = new OleDbCommand(sql, con);
+                    cmd7.Parameters.AddWithValue("@money", real_money);
                     cmd7.ExecuteNonQuery();
                     OleDbDataAdapter da2 = new OleDbDataAdapter("select id from balance where housemaster_id=" + balance_housemaster_id + "and suffer_id=" + balance_suffer_id + "and money=" + real_money + " and time=#" + time + "#", con);
                     DataSet ds2 = new DataSet();
@@ -511,17 +524,25 @@ namespace Clinic
             da.SelectCommand.Parameters.AddWithValue("@name", comboBox_balance_suffer_name.Text);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            if (ds.Tables[0].Rows.Count == 0)
+            {
+                con.Close();
+                MessageBox.Show("请选择该户主的购物者！");
+                return;
+            }
             this.balance_suffer_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
             //计算处方时间
             //此时代表处方时间是现在
             cure_time = DateTime.Now;
             DateTime old_time = new DateTime();
             // Goods may be entered only when the current time is later than the household's latest
-            // Encash time.
+            // Encash time; a household with no Encash row yet has no such limit.
             OleDbDataAdapter da1 = new OleDbDataAdapter("select max(time) as da from Encash where housemaster_id=" + balance_housemaster_id, con);
             DataSet ds1 = new DataSet();
             da1.Fill(ds1);
-            old_time = Convert.ToDateTime(ds1.Tables[0].Rows[0][0].ToString());
+            con.Close();
+            if (ds1.Tables[0].Rows[0][0] != DBNull.Value)
+                old_time = Convert.ToDateTime(ds1.Tables[0].Rows[0][0].ToString());
             if (cure_time > old_time)
             {
                 this.groupBox_balance_medicine_insert.Enabled = true;

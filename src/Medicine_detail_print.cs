@@ -33,7 +33,7 @@ namespace Clinic
             odda.Fill(ds, "medicine");
 
             CrystalReport_medicine_detail r1 = new CrystalReport_medicine_detail();
-            r1.Load("~/CrystalReport_medicine_detail.rpt");
+            r1.Load(Application.StartupPath + "\\CrystalReport_medicine_detail.rpt");
             TextObject t1 = (TextObject)r1.Section2.ReportObjects["text8"];
             t1.Text = CVariables.超市名称 + "商品详单";
             r1.SetDataSource(ds);

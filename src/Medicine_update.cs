@@ -162,7 +162,7 @@ namespace Clinic
                     }
                     catch
                     {
-
+                        MessageBox.Show("第" + (i + 1) + "行删除失败！");
                     }
                 }
 

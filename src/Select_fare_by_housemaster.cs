@@ -53,7 +53,7 @@ namespace Clinic
 
                 // 没有还过钱的户主列出全部账单。
                 DateTime last_encash_time = DateTime.MinValue;
-                OleDbCommand cmd = new OleDbCommand("select time from Encash where housemaster_id=" + housemaster_id + " order by id desc", conn);
+                OleDbCommand cmd = new OleDbCommand("select time from Encash where housemaster_id=" + housemaster_id + " order by time desc,id desc", conn);
                 object time = cmd.ExecuteScalar();
                 if (time != null)
                 {

@@ -28,13 +28,14 @@ namespace Clinic
         private CrystalReport_old_particular CrystalReport_old_particular1;
 
         /// <summary>
-        /// Set only while the typed name matches a household head; button1_Click uses whatever the
-        /// last match stored.
+        /// The head that the typed name matches, or 0 when it matches none; button1_Click reports on
+        /// it.
         /// </summary>
         int housemaster_id;
 
         /// <summary>
-        /// Set only when the head has at least one Encash row.
+        /// The head's latest Encash time; DateTime.MinValue when there is no head or no Encash row,
+        /// so that no purchase comes before it.
         /// </summary>
         DateTime last_encash_time;
 
@@ -200,9 +201,8 @@ namespace Clinic
                 if (c > 0)
                 {    //识别encash表
 
-                    // Sorted by id descending, so Rows[0] is the latest-inserted repayment, not
-                    // necessarily the latest time.
-                    string thissql4 = "select time from Encash where housemaster_id=" + housemaster_id + " order by id desc";
+                    // Sorted by time descending, so Rows[0] is the latest repayment.
+                    string thissql4 = "select time from Encash where housemaster_id=" + housemaster_id + " order by time desc,id desc";
                     OleDbDataAdapter adp2 = new OleDbDataAdapter(thissql4, conn);
                     DataSet ds2 = new DataSet();
                     adp2.Fill(ds2);
@@ -211,6 +211,7 @@ namespace Clinic
                 }
                 else
                 {
+                    last_encash_time = new DateTime();
                     MessageBox.Show("这个户主还没有还过钱！");
                 }
 
@@ -218,6 +219,8 @@ namespace Clinic
             else
             {
                 label2.Text = "请填入正确的户主姓名!";
+                housemaster_id = 0;
+                last_encash_time = new DateTime();
             }
 
             conn.Close();
@@ -261,7 +264,7 @@ namespace Clinic
             conn.Close();
 
             CrystalReport_old_particular r1 = new CrystalReport_old_particular();
-            r1.Load("~/CrystalReport_old_particular.rpt");
+            r1.Load(Application.StartupPath + "\\CrystalReport_old_particular.rpt");
             // The report must hold a text object named "text8" in Section2, or this lookup or cast
             // fails.
             TextObject t1 = (TextObject)r1.Section2.ReportObjects["text8"];

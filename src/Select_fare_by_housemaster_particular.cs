@@ -25,7 +25,7 @@ namespace Clinic
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
 
         /// <summary>
-        /// 填写的姓名是户主时才设置。
+        /// 填写的姓名对应的户主；不是户主时为 0。
         /// </summary>
         int housemaster_id;
 
@@ -55,14 +55,15 @@ namespace Clinic
             {
                 label2.Text = "这个户主存在！";
                 housemaster_id = Convert.ToInt32(id);
-                // id 最大的一条是最近一次还款。
-                OleDbCommand cmd1 = new OleDbCommand("select time from Encash where housemaster_id=" + housemaster_id + " order by id desc", conn);
+                // 时间最晚的一条是最近一次还款。
+                OleDbCommand cmd1 = new OleDbCommand("select time from Encash where housemaster_id=" + housemaster_id + " order by time desc,id desc", conn);
                 object time = cmd1.ExecuteScalar();
                 last_encash_time = time == null ? DateTime.MinValue : Convert.ToDateTime(time.ToString());
             }
             else
             {
                 label2.Text = "请填入正确的户主姓名!";
+                housemaster_id = 0;
             }
             conn.Close();
         }
@@ -84,7 +85,7 @@ namespace Clinic
             conn.Close();
 
             CrystalReport_particular r1 = new CrystalReport_particular();
-            r1.Load("~/CrystalReport_particular.rpt");
+            r1.Load(Application.StartupPath + "\\CrystalReport_particular.rpt");
             TextObject t1 = (TextObject)r1.Section2.ReportObjects["text8"];
             t1.Text = CVariables.超市名称 + "购物欠款详单";
             r1.SetDataSource(ds1);

@@ -427,8 +427,8 @@ namespace Clinic
                     // If several housemasters share the name, the first row returned supplies the
                     // id and balance.
                     this.housemaster_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
-                    // This cached balance is what submitting later subtracts from, not a fresh
-                    // read.
+                    // Submitting subtracts from the stored balance in SQL, not from this cached
+                    // copy.
                     this.housemaster_balance = Convert.ToDouble(Sqlds.Tables[0].Rows[0][1].ToString());
 
                     label2.Text = "存在！";
@@ -445,15 +445,21 @@ namespace Clinic
                     this.suffer_id = Convert.ToInt32(Sqlds1.Tables[0].Rows[0][0].ToString());
 
                     //找到该住户最近一次的购物情况
-                    OleDbDataAdapter SqlDac2 = new OleDbDataAdapter(("select id,time,paid,owe from Encash where housemaster_id=" + housemaster_id + " order by id desc"), SqlConn);
+                    OleDbDataAdapter SqlDac2 = new OleDbDataAdapter(("select id,time,paid,owe from Encash where housemaster_id=" + housemaster_id + " order by time desc,id desc"), SqlConn);
                     DataSet Sqlds2 = new DataSet();
                     SqlDac2.Fill(Sqlds2);
 
-                    // The highest Encash id counts as the most recent payment. A household with no
-                    // Encash rows makes Rows[0] throw.
-                    label_last_time.Text = Sqlds2.Tables[0].Rows[0][1].ToString();
-                    label_last_paid.Text = Sqlds2.Tables[0].Rows[0][2].ToString();
-                    label_last_owe.Text = Sqlds2.Tables[0].Rows[0][3].ToString();
+                    // The latest Encash time counts as the most recent payment. A household with no
+                    // Encash rows shows the blank figures.
+                    label_last_time.Text = "0000-00-00 00:00:00";
+                    label_last_paid.Text = "0000";
+                    label_last_owe.Text = "0000";
+                    if (Sqlds2.Tables[0].Rows.Count > 0)
+                    {
+                        label_last_time.Text = Sqlds2.Tables[0].Rows[0][1].ToString();
+                        label_last_paid.Text = Sqlds2.Tables[0].Rows[0][2].ToString();
+                        label_last_owe.Text = Sqlds2.Tables[0].Rows[0][3].ToString();
+                    }
 
                     //余额与付款
                     OleDbDataAdapter SqlDac3 = new OleDbDataAdapter(("select balance from housemaster where id=" + housemaster_id + ""), SqlConn);
@@ -468,6 +474,7 @@ namespace Clinic
                 {
                     label2.Text = "不存在！";
                     groupBox_temporary_encash.Enabled = false;
+                    groupBox_insert_fare.Enabled = false;
                     label_last_time.Text = "0000-00-00 00:00:00";
                     label_last_paid.Text = "0000";
                     label_last_owe.Text = "0000";
@@ -481,7 +488,12 @@ namespace Clinic
         //提交信息
         private void button1_Click(object sender, EventArgs e)
         {
-            if (textBox_money.Text != "")
+            double number;
+            if ((textBox_money.Text != "" && !double.TryParse(textBox_money.Text, out number)) || (textBox_reback_money.Text != "" && !double.TryParse(textBox_reback_money.Text, out number)))
+            {
+                MessageBox.Show("还款金额或折扣金额不是数字！");
+            }
+            else if (textBox_money.Text != "")
             {
                 // Only the exact text "0" or an empty box means no discount. "0.0" takes this
                 // branch and writes a zero discount line.
@@ -507,15 +519,16 @@ namespace Clinic
                     SqlCom.ExecuteNonQuery();
 
                     //找到这次的ID
-                    OleDbDataAdapter SqlDac = new OleDbDataAdapter("select id from balance where time=#" + time + "#", SqlConn);
+                    OleDbDataAdapter SqlDac = new OleDbDataAdapter("select id from balance where time=#" + time + "# order by id desc", SqlConn);
                     DataSet Sqlds = new DataSet();
                     SqlDac.Fill(Sqlds);
                     this.balance_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
 
                     //写更新余额DB
                     housemaster_balance = housemaster_balance - Convert.ToDouble(textBox_money.Text) - Convert.ToDouble(textBox_reback_money.Text);
-                    string sqlcom = "update housemaster set balance=" + housemaster_balance + " where id=" + housemaster_id + "";
+                    string sqlcom = "update housemaster set balance=balance+? where id=" + housemaster_id + "";
                     OleDbCommand SqlCom1 = new OleDbCommand(sqlcom, SqlConn);
+                    SqlCom1.Parameters.AddWithValue("@money", all_money);
                     SqlCom1.ExecuteNonQuery();
 
                     //写购入DB
@@ -553,15 +566,16 @@ namespace Clinic
                     SqlCom.ExecuteNonQuery();
 
                     //找到这次的ID
-                    OleDbDataAdapter SqlDac = new OleDbDataAdapter("select id from balance where time=#" + time + "#", SqlConn);
+                    OleDbDataAdapter SqlDac = new OleDbDataAdapter("select id from balance where time=#" + time + "# order by id desc", SqlConn);
                     DataSet Sqlds = new DataSet();
                     SqlDac.Fill(Sqlds);
                     this.balance_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
 
                     //写更新余额DB
                     housemaster_balance = housemaster_balance - Convert.ToDouble(textBox_money.Text);
-                    string sqlcom = "update housemaster set balance=" + housemaster_balance + " where id=" + housemaster_id + "";
+                    string sqlcom = "update housemaster set balance=balance+? where id=" + housemaster_id + "";
                     OleDbCommand SqlCom1 = new OleDbCommand(sqlcom, SqlConn);
+                    SqlCom1.Parameters.AddWithValue("@money", all_money);
                     SqlCom1.ExecuteNonQuery();
 
                     //写购入DB

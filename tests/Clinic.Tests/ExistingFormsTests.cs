@@ -18,11 +18,17 @@ namespace Clinic.Tests
         [Fact]
         public void TemporaryRepaymentWithAndWithoutDiscount()
         {
-            Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,'2020-01-01 00:00:00',50,20)");
             Temporary_Encash form = Open<Temporary_Encash>("toolStripMenuItem1_Click");
-            SetText(form, "textBox_housemaster_name", "李");
-            Assert.Equal("不存在！", Text(form, "label2"));
             SetText(form, "textBox_housemaster_name", "张三");
+            Assert.Equal("0000-00-00 00:00:00", Text(form, "label_last_time"));
+            SetText(form, "textBox_housemaster_name", "张三李");
+            Assert.Equal("不存在！", Text(form, "label2"));
+            Assert.False(Get<GroupBox>(form, "groupBox_insert_fare").Enabled);
+            Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,'2020-01-01 00:00:00',50,20)");
+            SetText(form, "textBox_housemaster_name", "张三");
+            SetText(form, "textBox_money", "3O");
+            Assert.Equal(new[] { "还款金额或折扣金额不是数字！" }, Boxes(() => Call(form, "button1_Click")));
+            Assert.Equal(0L, Scalar("select count(*) from balance"));
             Assert.Equal("100", Text(form, "label_fare"));
             Assert.Equal("50", Text(form, "label_last_paid"));
             SetText(form, "textBox_money", "30");
@@ -37,7 +43,11 @@ namespace Clinic.Tests
             Boxes(() => Call(form, "button1_Click"));
             Assert.Equal(45.0, Scalar("select balance from housemaster"));
             Assert.Equal(-25.0, Scalar("select money from balance where id=2"));
-            Assert.Equal(new[] { "临时还款|-30|1", "临时还款|-20|2", "折扣|-5|2" }, Sql("select medicine_name,medicine_price,balance_id from balance_particular order by id").Select(r => string.Join("|", r)));
+            SetText(form, "textBox_housemaster_name", "张三");
+            SetText(form, "textBox_money", "10");
+            SetText(form, "textBox_reback_money", "1");
+            Boxes(() => Call(form, "button1_Click"));
+            Assert.Equal(new[] { "临时还款|-30|1", "临时还款|-20|2", "折扣|-5|2", "临时还款|-10|3", "折扣|-1|3" }, Sql("select medicine_name,medicine_price,balance_id from balance_particular order by id").Select(r => string.Join("|", r)));
         }
 
         [Fact]
@@ -65,7 +75,7 @@ namespace Clinic.Tests
             Assert.Equal(new[] { "这个户主还没有还过钱！" }, Boxes(() => SetText(form, "textBox_select_fare_housemaster_name", "张三")));
 
             Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,'2026-03-01 00:00:00',50,20)");
-            Sql("insert into balance_particular(balance_id,housemaster_id,suffer_id,medicine_unit,medicine_name,amount,medicine_price,time) values(1,1,1,'袋','食盐',2,2.5,'2026-02-01 10:00:00'),(2,1,1,'瓶','酱油',1,8,'2026-04-01 10:00:00')");
+            Sql("insert into balance_particular(balance_id,housemaster_id,suffer_id,medicine_unit,medicine_name,amount,medicine_price,time) values(1,1,1,'袋','食盐',2,2.5,'2026-02-01 10:00:00'),(2,1,1,'瓶','酱油',1,8,'2026-04-01 10:00:00'),(3,2,2,'袋','粗盐',1,4,'2026-02-01 10:00:00')");
             SetText(form, "textBox_select_fare_housemaster_name", "");
             Assert.Empty(Boxes(() => SetText(form, "textBox_select_fare_housemaster_name", "张三")));
             Call(form, "button1_Click");
@@ -73,6 +83,11 @@ namespace Clinic.Tests
             Assert.Equal(new object[] { "食盐" }, report.DataSource.Tables["balance"].Rows.Cast<System.Data.DataRow>().Select(r => r["medicine_name"]));
             Assert.Equal(new object[] { 50.0 }, report.DataSource.Tables["encash"].Rows.Cast<System.Data.DataRow>().Select(r => r["paid"]));
             Assert.Equal("本超市陈账购物欠款详单", ((TextObject)report.ReportDefinition.Sections[1].ReportObjects["text8"]).Text);
+
+            Sql("insert into housemaster(id,name,address,balance) values(2,'王五','西街',4)");
+            Boxes(() => SetText(form, "textBox_select_fare_housemaster_name", "王五"));
+            Call(form, "button1_Click");
+            Assert.Empty(Report(form).DataSource.Tables["balance"].Rows);
         }
     }
 }

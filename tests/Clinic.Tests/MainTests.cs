@@ -31,7 +31,11 @@ namespace Clinic.Tests
         [Fact]
         public void HouseholdIsLookedUpAndConfirmedAfterItsLastRepayment()
         {
+            Sql("delete from Encash");
+            Sql("insert into housemaster(id,name,address,balance) values(2,'赵六','西街',0)");
             Main main = Show();
+            SetText(main, "textBox_balance_housemaster_name", "赵六");
+            Assert.Equal(new[] { "请选择该户主的购物者！" }, Boxes(() => Call(main, "button19_Click")));
             SetText(main, "textBox_balance_housemaster_name", "张三");
             Assert.True(Get<Button>(main, "button_housemaster_suffer").Visible);
             Assert.Equal(new[] { "张三", "李四" }, Get<ComboBox>(main, "comboBox_balance_suffer_name").Items.Cast<System.Data.DataRowView>().Select(r => r["name"]));
@@ -108,12 +112,14 @@ namespace Clinic.Tests
         public void PostingWritesTheBillItsLinesAndTheBalance()
         {
             Main main = Ready();
+            Assert.Equal(new[] { "购物袋里没有商品，请先放入商品！" }, Boxes(() => Call(main, "button_balance_insert_Click"), "Yes"));
             Add(main, "食盐", "2");
             Add(main, "酱油", "1");
+            Sql("update housemaster set balance=4");
             Assert.Equal(new[] { "您确定添加 张三 的账目吗？" }, Boxes(() => Call(main, "button_balance_insert_Click"), "Yes"));
             Assert.Equal(new object[] { 1L, 2L, 13.0 }, Sql("select housemaster_id,suffer_id,money from balance").Single());
             Assert.Equal(new[] { "食盐|2|2.5", "酱油|1|8" }, Sql("select medicine_name,amount,medicine_price from balance_particular where balance_id=1 order by id").Select(r => string.Join("|", r)));
-            Assert.Equal(23.0, Scalar("select balance from housemaster"));
+            Assert.Equal(17.0, Scalar("select balance from housemaster"));
             Assert.Equal(0L, Scalar("select count(*) from balance_temporary"));
         }
 
@@ -123,6 +129,9 @@ namespace Clinic.Tests
             Main main = Ready();
             Add(main, "食盐", "2");
             Add(main, "酱油", "1");
+            SetText(main, "textBox_real_money", "1O");
+            Assert.Equal(new[] { "实收金额不是数字，请重新填写！" }, Boxes(() => Call(main, "button_balance_insert_Click"), "Yes"));
+            Assert.Equal(0L, Scalar("select count(*) from balance"));
             SetText(main, "textBox_real_money", "10");
             Boxes(() => Call(main, "button_balance_insert_Click"), "Yes");
             Assert.Equal(10.0, Scalar("select money from balance"));
