@@ -21,7 +21,6 @@ namespace Clinic
         /// This is the household balance as read when the household was looked up, and posting adds
         /// to it.
         /// </summary>
-        private double housemaster_balance = 0;
         private int balance_housemaster_id;
         private int balance_suffer_id;
         private int balance_id;
@@ -121,9 +120,6 @@ namespace Clinic
                 da.Fill(ds);
                 balance_housemaster_name = textBox_balance_housemaster_name.ToString();
                 balance_housemaster_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
-                // The balance is cached here; posting adds the bill to the stored balance, not to
-                // this copy.
-                housemaster_balance = Convert.ToDouble(ds.Tables[0].Rows[0][1].ToString());
                 OleDbCommand sum_cmd = new OleDbCommand("select count(*) from suffer where housemaster_id=" + balance_housemaster_id, con);
                 int num = Convert.ToInt32(sum_cmd.ExecuteScalar());
 
@@ -414,7 +410,6 @@ namespace Clinic
                     OleDbCommand cmd2 = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time]) values('" + balance_housemaster_id + "','" + balance_suffer_id + "','" + sum_money + "','" + time + "')", con);
                     cmd2.ExecuteNonQuery();
                     //更新户主余额
-                    this.housemaster_balance += sum_money;
                     // The bill is added to the stored balance in SQL, so a change made to the
                     // balance elsewhere after the household was looked up is kept.
                     string sql = "update housemaster set balance=balance+? where id=" + balance_housemaster_id;
@@ -463,7 +458,6 @@ namespace Clinic
                     OleDbCommand cmd6 = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time]) values('" + balance_housemaster_id + "','" + balance_suffer_id + "','" + real_money + "','" + time + "')", con);
                     cmd6.ExecuteNonQuery();
                     //更新户主余额
-                    this.housemaster_balance += real_money;
                     string sql = "update housemaster set balance=balance+? where id=" + balance_housemaster_id;
                     OleDbCommand cmd7 = new OleDbCommand(sql, con);
                     cmd7.Parameters.AddWithValue("@money", real_money);

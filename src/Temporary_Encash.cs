@@ -46,7 +46,6 @@ namespace Clinic
         private int housemaster_id;
         private int suffer_id;
         private int balance_id;
-        private double housemaster_balance;
         private double all_money;
 
         //卸载资源
@@ -425,11 +424,8 @@ namespace Clinic
                     DataSet Sqlds = new DataSet();
                     SqlDac.Fill(Sqlds);
                     // If several housemasters share the name, the first row returned supplies the
-                    // id and balance.
+                    // id.
                     this.housemaster_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
-                    // Submitting subtracts from the stored balance in SQL, not from this cached
-                    // copy.
-                    this.housemaster_balance = Convert.ToDouble(Sqlds.Tables[0].Rows[0][1].ToString());
 
                     label2.Text = "存在！";
                     groupBox_temporary_encash.Enabled = true;
@@ -525,7 +521,6 @@ namespace Clinic
                     this.balance_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
 
                     //写更新余额DB
-                    housemaster_balance = housemaster_balance - Convert.ToDouble(textBox_money.Text) - Convert.ToDouble(textBox_reback_money.Text);
                     string sqlcom = "update housemaster set balance=balance+? where id=" + housemaster_id + "";
                     OleDbCommand SqlCom1 = new OleDbCommand(sqlcom, SqlConn);
                     SqlCom1.Parameters.AddWithValue("@money", all_money);
@@ -572,7 +567,6 @@ namespace Clinic
                     this.balance_id = Convert.ToInt32(Sqlds.Tables[0].Rows[0][0].ToString());
 
                     //写更新余额DB
-                    housemaster_balance = housemaster_balance - Convert.ToDouble(textBox_money.Text);
                     string sqlcom = "update housemaster set balance=balance+? where id=" + housemaster_id + "";
                     OleDbCommand SqlCom1 = new OleDbCommand(sqlcom, SqlConn);
                     SqlCom1.Parameters.AddWithValue("@money", all_money);
