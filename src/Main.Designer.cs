@@ -20,16 +20,16 @@ namespace Clinic
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.账目信息录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.信息查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.还账录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.账目信息管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.临时还款录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.还款信息录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.按照户主查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.详细账单查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.按照地点查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.陈账详单查询ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.用户信息管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.户主信息管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.购物者信息管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.户主信息录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.户主信息修改ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.购物者信息录入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.购物者信息修改ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.商品管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,8 +37,8 @@ namespace Clinic
             this.商品信息更改ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.打印商品详单ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.商品批量修改ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.系统数据库管理ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.数据备份ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.数据备份ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.数据还原ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.管理员信息ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.密码更改ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -113,10 +113,10 @@ namespace Clinic
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.账目信息录入ToolStripMenuItem,
+            this.账目信息管理ToolStripMenuItem,
             this.用户信息管理ToolStripMenuItem,
             this.商品管理ToolStripMenuItem,
-            this.数据备份ToolStripMenuItem,
+            this.系统数据库管理ToolStripMenuItem,
             this.管理员信息ToolStripMenuItem,
             this.系统参数toolStripMenuItem,
             this.关于我们ToolStripMenuItem,
@@ -127,46 +127,46 @@ namespace Clinic
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // 账目信息录入ToolStripMenuItem
+            // 账目信息管理ToolStripMenuItem
             // 
-            this.账目信息录入ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.信息查询ToolStripMenuItem,
-            this.还账录入ToolStripMenuItem,
-            this.toolStripMenuItem3,
+            this.账目信息管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.临时还款录入ToolStripMenuItem,
+            this.还款信息录入ToolStripMenuItem,
+            this.按照户主查询ToolStripMenuItem,
+            this.详细账单查询ToolStripMenuItem,
             this.按照地点查询ToolStripMenuItem,
             this.陈账详单查询ToolStripMenuItem});
-            this.账目信息录入ToolStripMenuItem.Name = "账目信息录入ToolStripMenuItem";
-            this.账目信息录入ToolStripMenuItem.Size = new System.Drawing.Size(92, 21);
-            this.账目信息录入ToolStripMenuItem.Text = "账目信息管理";
+            this.账目信息管理ToolStripMenuItem.Name = "账目信息管理ToolStripMenuItem";
+            this.账目信息管理ToolStripMenuItem.Size = new System.Drawing.Size(92, 21);
+            this.账目信息管理ToolStripMenuItem.Text = "账目信息管理";
             // 
-            // toolStripMenuItem1
+            // 临时还款录入ToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(148, 22);
-            this.toolStripMenuItem1.Text = "临时还款录入";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.临时还款录入ToolStripMenuItem.Name = "临时还款录入ToolStripMenuItem";
+            this.临时还款录入ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.临时还款录入ToolStripMenuItem.Text = "临时还款录入";
+            this.临时还款录入ToolStripMenuItem.Click += new System.EventHandler(this.临时还款录入ToolStripMenuItem_Click);
             // 
-            // 信息查询ToolStripMenuItem
+            // 还款信息录入ToolStripMenuItem
             // 
-            this.信息查询ToolStripMenuItem.Name = "信息查询ToolStripMenuItem";
-            this.信息查询ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
-            this.信息查询ToolStripMenuItem.Text = "还款信息录入";
-            this.信息查询ToolStripMenuItem.Click += new System.EventHandler(this.信息查询ToolStripMenuItem_Click);
+            this.还款信息录入ToolStripMenuItem.Name = "还款信息录入ToolStripMenuItem";
+            this.还款信息录入ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.还款信息录入ToolStripMenuItem.Text = "还款信息录入";
+            this.还款信息录入ToolStripMenuItem.Click += new System.EventHandler(this.还款信息录入ToolStripMenuItem_Click);
             // 
-            // 还账录入ToolStripMenuItem
+            // 按照户主查询ToolStripMenuItem
             // 
-            this.还账录入ToolStripMenuItem.Name = "还账录入ToolStripMenuItem";
-            this.还账录入ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
-            this.还账录入ToolStripMenuItem.Text = "按照户主查询";
-            this.还账录入ToolStripMenuItem.Click += new System.EventHandler(this.还账录入ToolStripMenuItem_Click);
+            this.按照户主查询ToolStripMenuItem.Name = "按照户主查询ToolStripMenuItem";
+            this.按照户主查询ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.按照户主查询ToolStripMenuItem.Text = "按照户主查询";
+            this.按照户主查询ToolStripMenuItem.Click += new System.EventHandler(this.按照户主查询ToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem3
+            // 详细账单查询ToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(148, 22);
-            this.toolStripMenuItem3.Text = "详细账单查询";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.详细账单查询ToolStripMenuItem.Name = "详细账单查询ToolStripMenuItem";
+            this.详细账单查询ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.详细账单查询ToolStripMenuItem.Text = "详细账单查询";
+            this.详细账单查询ToolStripMenuItem.Click += new System.EventHandler(this.详细账单查询ToolStripMenuItem_Click);
             // 
             // 按照地点查询ToolStripMenuItem
             // 
@@ -185,27 +185,27 @@ namespace Clinic
             // 用户信息管理ToolStripMenuItem
             // 
             this.用户信息管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.户主信息管理ToolStripMenuItem,
-            this.购物者信息管理ToolStripMenuItem,
+            this.户主信息录入ToolStripMenuItem,
+            this.户主信息修改ToolStripMenuItem,
             this.购物者信息录入ToolStripMenuItem,
             this.购物者信息修改ToolStripMenuItem});
             this.用户信息管理ToolStripMenuItem.Name = "用户信息管理ToolStripMenuItem";
             this.用户信息管理ToolStripMenuItem.Size = new System.Drawing.Size(92, 21);
             this.用户信息管理ToolStripMenuItem.Text = "用户信息管理";
             // 
-            // 户主信息管理ToolStripMenuItem
+            // 户主信息录入ToolStripMenuItem
             // 
-            this.户主信息管理ToolStripMenuItem.Name = "户主信息管理ToolStripMenuItem";
-            this.户主信息管理ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.户主信息管理ToolStripMenuItem.Text = "户主信息录入";
-            this.户主信息管理ToolStripMenuItem.Click += new System.EventHandler(this.户主信息管理ToolStripMenuItem_Click);
+            this.户主信息录入ToolStripMenuItem.Name = "户主信息录入ToolStripMenuItem";
+            this.户主信息录入ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.户主信息录入ToolStripMenuItem.Text = "户主信息录入";
+            this.户主信息录入ToolStripMenuItem.Click += new System.EventHandler(this.户主信息录入ToolStripMenuItem_Click);
             // 
-            // 购物者信息管理ToolStripMenuItem
+            // 户主信息修改ToolStripMenuItem
             // 
-            this.购物者信息管理ToolStripMenuItem.Name = "购物者信息管理ToolStripMenuItem";
-            this.购物者信息管理ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.购物者信息管理ToolStripMenuItem.Text = "户主信息修改";
-            this.购物者信息管理ToolStripMenuItem.Click += new System.EventHandler(this.购物者信息管理ToolStripMenuItem_Click);
+            this.户主信息修改ToolStripMenuItem.Name = "户主信息修改ToolStripMenuItem";
+            this.户主信息修改ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.户主信息修改ToolStripMenuItem.Text = "户主信息修改";
+            this.户主信息修改ToolStripMenuItem.Click += new System.EventHandler(this.户主信息修改ToolStripMenuItem_Click);
             // 
             // 购物者信息录入ToolStripMenuItem
             // 
@@ -260,22 +260,22 @@ namespace Clinic
             this.商品批量修改ToolStripMenuItem.Text = "商品批量修改";
             this.商品批量修改ToolStripMenuItem.Click += new System.EventHandler(this.商品批量修改ToolStripMenuItem_Click);
             // 
+            // 系统数据库管理ToolStripMenuItem
+            // 
+            this.系统数据库管理ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.数据备份ToolStripMenuItem,
+            this.数据还原ToolStripMenuItem});
+            this.系统数据库管理ToolStripMenuItem.Name = "系统数据库管理ToolStripMenuItem";
+            this.系统数据库管理ToolStripMenuItem.Size = new System.Drawing.Size(104, 21);
+            this.系统数据库管理ToolStripMenuItem.Text = "系统数据库管理";
+            this.系统数据库管理ToolStripMenuItem.Click += new System.EventHandler(this.系统数据库管理ToolStripMenuItem_Click);
+            // 
             // 数据备份ToolStripMenuItem
             // 
-            this.数据备份ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.数据备份ToolStripMenuItem1,
-            this.数据还原ToolStripMenuItem});
             this.数据备份ToolStripMenuItem.Name = "数据备份ToolStripMenuItem";
-            this.数据备份ToolStripMenuItem.Size = new System.Drawing.Size(104, 21);
-            this.数据备份ToolStripMenuItem.Text = "系统数据库管理";
+            this.数据备份ToolStripMenuItem.Size = new System.Drawing.Size(136, 22);
+            this.数据备份ToolStripMenuItem.Text = "数据库备份";
             this.数据备份ToolStripMenuItem.Click += new System.EventHandler(this.数据备份ToolStripMenuItem_Click);
-            // 
-            // 数据备份ToolStripMenuItem1
-            // 
-            this.数据备份ToolStripMenuItem1.Name = "数据备份ToolStripMenuItem1";
-            this.数据备份ToolStripMenuItem1.Size = new System.Drawing.Size(136, 22);
-            this.数据备份ToolStripMenuItem1.Text = "数据库备份";
-            this.数据备份ToolStripMenuItem1.Click += new System.EventHandler(this.数据备份ToolStripMenuItem1_Click);
             // 
             // 数据还原ToolStripMenuItem
             // 
@@ -906,16 +906,16 @@ namespace Clinic
         #endregion
 
         private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem 账目信息录入ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 账目信息管理ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 用户信息管理ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 商品管理ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 数据备份ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 系统数据库管理ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 管理员信息ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 关于我们ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 信息查询ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 还账录入ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 户主信息管理ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 购物者信息管理ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 还款信息录入ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 按照户主查询ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 户主信息录入ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 户主信息修改ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 商品信息录入ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 商品信息更改ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 密码更改ToolStripMenuItem;
@@ -949,11 +949,11 @@ namespace Clinic
         private System.Windows.Forms.Button button_housemaster_suffer;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 临时还款录入ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 系统参数toolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 添加地址ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 修改地址ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem 详细账单查询ToolStripMenuItem;
         private System.Windows.Forms.Button button_cancel;
         private System.Windows.Forms.Button button_update;
         private System.Windows.Forms.DataGridView dataGridView_medicine_select;
@@ -985,7 +985,7 @@ namespace Clinic
         private System.Windows.Forms.DataGridViewTextBoxColumn amountDataGridViewTextBoxColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn all_money;
         private System.Windows.Forms.DataGridViewTextBoxColumn medicine_idDataGridViewTextBoxColumn;
-        private System.Windows.Forms.ToolStripMenuItem 数据备份ToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem 数据备份ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 数据还原ToolStripMenuItem;
     }
 }

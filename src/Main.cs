@@ -84,7 +84,7 @@ namespace Clinic
         /// <summary>
         /// 户主信息录入
         /// </summary>
-        private void 户主信息管理ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 户主信息录入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Housemaster_insert housemaster_insert = new Housemaster_insert();
             housemaster_insert.Show();
@@ -318,17 +318,17 @@ namespace Clinic
             con.Close();
         }
         /// <summary>
-        /// 信息查询
+        /// 还款信息录入
         /// </summary>
-        private void 信息查询ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 还款信息录入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Encash_insert encash_insert = new Encash_insert();
             encash_insert.Show();
         }
         /// <summary>
-        /// 还账录入
+        /// 按照户主查询
         /// </summary>
-        private void 还账录入ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 按照户主查询ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Select_fare_by_housemaster select_fare_by_housemaster = new Select_fare_by_housemaster();
             select_fare_by_housemaster.Show();
@@ -340,12 +340,6 @@ namespace Clinic
         {
             Select_fare_by_address select_fare_by_address = new Select_fare_by_address();
             select_fare_by_address.Show();
-        }
-        /// <summary>
-        /// 还款信息录入
-        /// </summary>
-        private void 还款信息录入ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
         }
         /// <summary>
         /// 清空购物袋
@@ -552,14 +546,14 @@ namespace Clinic
             textBox_balance_medicine_name.SelectAll();
         }
         /// <summary>
-        /// 购物者信息管理
+        /// 户主信息修改
         /// </summary>
-        private void 购物者信息管理ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 户主信息修改ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Housemaster_Update housemaster_Update = new Housemaster_Update();
             housemaster_Update.Show();
         }
-        private void 数据备份ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 系统数据库管理ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
         }
@@ -608,7 +602,7 @@ namespace Clinic
         /// <summary>
         /// 临时还款录入
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 临时还款录入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Temporary_Encash temporary_encash = new Temporary_Encash();
             temporary_encash.Show();
@@ -632,7 +626,7 @@ namespace Clinic
         /// <summary>
         /// 详细账单查询
         /// </summary>
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void 详细账单查询ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Select_fare_by_housemaster_particular house_pa = new Select_fare_by_housemaster_particular();
             house_pa.Show();
@@ -913,7 +907,7 @@ namespace Clinic
         /// <summary>
         /// 数据备份
         /// </summary>
-        private void 数据备份ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 数据备份ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Trim removes only leading and trailing spaces, so the space between the date and
             // time parts stays in the file name.

@@ -20,7 +20,7 @@ namespace Clinic.Tests
         {
             PostBill();
             Thread.Sleep(1100);
-            Encash_insert form = Open<Encash_insert>("信息查询ToolStripMenuItem_Click");
+            Encash_insert form = Open<Encash_insert>("还款信息录入ToolStripMenuItem_Click");
             SetText(form, "textBox_housemaster_name", "张");
             Assert.Equal("不存在！", Text(form, "label2"));
             SetText(form, "textBox_housemaster_name", "张三");
@@ -48,7 +48,7 @@ namespace Clinic.Tests
         {
             Sql("insert into balance(housemaster_id,suffer_id,money,time) values(1,1,99,'2019-06-01 00:00:00')");
             PostBill();
-            Select_fare_by_housemaster form = Open<Select_fare_by_housemaster>("还账录入ToolStripMenuItem_Click");
+            Select_fare_by_housemaster form = Open<Select_fare_by_housemaster>("按照户主查询ToolStripMenuItem_Click");
             SetText(form, "textBox_housemaster_name", "张三");
             DataGridView grid = Get<DataGridView>(form, "dataGridView_balance");
             Assert.Equal(new[] { "李四|13" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["suffer_nameDataGridViewTextBoxColumn"].Value + "|" + r.Cells["moneyDataGridViewTextBoxColumn"].Value));
@@ -62,7 +62,7 @@ namespace Clinic.Tests
         {
             Sql("insert into balance_particular(balance_id,housemaster_id,suffer_id,medicine_unit,medicine_name,amount,medicine_price,time) values(9,1,1,'瓶','旧账',1,5,'2019-06-01 00:00:00')");
             PostBill();
-            Select_fare_by_housemaster_particular form = Open<Select_fare_by_housemaster_particular>("toolStripMenuItem3_Click");
+            Select_fare_by_housemaster_particular form = Open<Select_fare_by_housemaster_particular>("详细账单查询ToolStripMenuItem_Click");
             SetText(form, "textBox_select_fare_housemaster_name", "张三");
             Call(form, "button1_Click");
             ReportDocument report = Report(form);

@@ -18,7 +18,7 @@ namespace Clinic.Tests
         [Fact]
         public void TemporaryRepaymentWithAndWithoutDiscount()
         {
-            Temporary_Encash form = Open<Temporary_Encash>("toolStripMenuItem1_Click");
+            Temporary_Encash form = Open<Temporary_Encash>("临时还款录入ToolStripMenuItem_Click");
             SetText(form, "textBox_housemaster_name", "张三");
             Assert.Equal("0000-00-00 00:00:00", Text(form, "label_last_time"));
             SetText(form, "textBox_housemaster_name", "张三李");

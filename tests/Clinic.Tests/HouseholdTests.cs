@@ -10,7 +10,7 @@ namespace Clinic.Tests
         public void HouseholdIsEnteredWithItsHeadAsShopperAndAnOpeningRepayment()
         {
             Sql("insert into address(name) values('东街'),('西街')");
-            Housemaster_insert form = Open<Housemaster_insert>("户主信息管理ToolStripMenuItem_Click");
+            Housemaster_insert form = Open<Housemaster_insert>("户主信息录入ToolStripMenuItem_Click");
             Assert.Equal(new[] { "户主姓名不能为空！" }, Boxes(() => Call(form, "button1_Click")));
             Assert.Equal(0L, Scalar("select count(*) from housemaster"));
 
@@ -26,7 +26,7 @@ namespace Clinic.Tests
         public void HouseholdEnteredHereIsBilledAndRepaysAtOnce()
         {
             Sql("insert into medicine(name,factor,standard,unit,price) values('食盐','盐厂','500g','袋',2.5)");
-            Housemaster_insert form = Open<Housemaster_insert>("户主信息管理ToolStripMenuItem_Click");
+            Housemaster_insert form = Open<Housemaster_insert>("户主信息录入ToolStripMenuItem_Click");
             SetText(form, "textBox_housemaster_name", "张三");
             Boxes(() => Call(form, "button1_Click"));
 
@@ -40,7 +40,7 @@ namespace Clinic.Tests
             Boxes(() => Call(main, "button_balance_insert_Click"), "Yes");
             Assert.Equal(2.5, Scalar("select balance from housemaster"));
 
-            Temporary_Encash repay = Open<Temporary_Encash>("toolStripMenuItem1_Click");
+            Temporary_Encash repay = Open<Temporary_Encash>("临时还款录入ToolStripMenuItem_Click");
             SetText(repay, "textBox_housemaster_name", "张三");
             SetText(repay, "textBox_money", "2");
             Assert.Equal(new[] { "张三 临时还款 2元成功！" }, Boxes(() => Call(repay, "button1_Click")));
@@ -52,7 +52,7 @@ namespace Clinic.Tests
         {
             Sql("insert into housemaster(name,address,balance) values('张三','东街',0),('张四','东街',0),('李五','西街',0)");
             Sql("insert into suffer(name,housemaster_id,relation) values('张四',2,'户主'),('王二',2,'儿子')");
-            Housemaster_Update form = Open<Housemaster_Update>("购物者信息管理ToolStripMenuItem_Click");
+            Housemaster_Update form = Open<Housemaster_Update>("户主信息修改ToolStripMenuItem_Click");
             SetText(form, "textBox_name", "张");
             DataGridView grid = Get<DataGridView>(form, "dataGridView_housemaster_update");
             Assert.Equal(new[] { "张三", "张四" }, Grid(grid, "nameDataGridViewTextBoxColumn"));

@@ -148,7 +148,7 @@ namespace Clinic.Tests
                 Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
             Get<FolderBrowserDialog>(main, "folderBrowserDialog1").SelectedPath = folder;
-            Assert.Equal(new[] { "数据备份成功！" }, Boxes(() => Call(main, "数据备份ToolStripMenuItem1_Click"), "OK"));
+            Assert.Equal(new[] { "数据备份成功！" }, Boxes(() => Call(main, "数据备份ToolStripMenuItem_Click"), "OK"));
             string copy = Directory.GetFiles(folder).Single();
             Assert.EndsWith("Cilnic.mdb", copy);
             Assert.Equal(File.ReadAllBytes(Path.Combine(Folder, "db_Clinic.mdb")), File.ReadAllBytes(copy));
