@@ -94,7 +94,7 @@ namespace Clinic
             this.label_balance_medicine_name = new System.Windows.Forms.Label();
             this.label_balance_medicine_unit = new System.Windows.Forms.Label();
             this.textBox_balance_medicine_amount = new System.Windows.Forms.TextBox();
-            this.button5 = new System.Windows.Forms.Button();
+            this.button_balance_temporary_insert = new System.Windows.Forms.Button();
             this.textBox_balance_medicine_name = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.textBox_balance_housemaster_name = new System.Windows.Forms.TextBox();
@@ -393,7 +393,7 @@ namespace Clinic
             this.button_housemaster_suffer.Text = "确定";
             this.button_housemaster_suffer.UseVisualStyleBackColor = true;
             this.button_housemaster_suffer.Visible = false;
-            this.button_housemaster_suffer.Click += new System.EventHandler(this.button19_Click);
+            this.button_housemaster_suffer.Click += new System.EventHandler(this.button_housemaster_suffer_Click);
             // 
             // comboBox_balance_suffer_name
             // 
@@ -642,7 +642,7 @@ namespace Clinic
             this.groupBox_balance_medicine_insert.Controls.Add(this.label_balance_medicine_name);
             this.groupBox_balance_medicine_insert.Controls.Add(this.label_balance_medicine_unit);
             this.groupBox_balance_medicine_insert.Controls.Add(this.textBox_balance_medicine_amount);
-            this.groupBox_balance_medicine_insert.Controls.Add(this.button5);
+            this.groupBox_balance_medicine_insert.Controls.Add(this.button_balance_temporary_insert);
             this.groupBox_balance_medicine_insert.Controls.Add(this.textBox_balance_medicine_name);
             this.groupBox_balance_medicine_insert.Controls.Add(this.label3);
             this.groupBox_balance_medicine_insert.Enabled = false;
@@ -816,15 +816,15 @@ namespace Clinic
             this.textBox_balance_medicine_amount.Text = "0";
             this.textBox_balance_medicine_amount.TextChanged += new System.EventHandler(this.textBox_balance_medicine_amount_TextChanged);
             // 
-            // button5
+            // button_balance_temporary_insert
             // 
-            this.button5.Location = new System.Drawing.Point(150, 140);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(84, 23);
-            this.button5.TabIndex = 9;
-            this.button5.Text = "加入购物袋";
-            this.button5.UseVisualStyleBackColor = true;
-            this.button5.Click += new System.EventHandler(this.button5_Click);
+            this.button_balance_temporary_insert.Location = new System.Drawing.Point(150, 140);
+            this.button_balance_temporary_insert.Name = "button_balance_temporary_insert";
+            this.button_balance_temporary_insert.Size = new System.Drawing.Size(84, 23);
+            this.button_balance_temporary_insert.TabIndex = 9;
+            this.button_balance_temporary_insert.Text = "加入购物袋";
+            this.button_balance_temporary_insert.UseVisualStyleBackColor = true;
+            this.button_balance_temporary_insert.Click += new System.EventHandler(this.button_balance_temporary_insert_Click);
             // 
             // textBox_balance_medicine_name
             // 
@@ -849,7 +849,7 @@ namespace Clinic
             this.textBox_balance_housemaster_name.Name = "textBox_balance_housemaster_name";
             this.textBox_balance_housemaster_name.Size = new System.Drawing.Size(100, 21);
             this.textBox_balance_housemaster_name.TabIndex = 1;
-            this.textBox_balance_housemaster_name.TextChanged += new System.EventHandler(this.textBox_balance_suffer_name_TextChanged);
+            this.textBox_balance_housemaster_name.TextChanged += new System.EventHandler(this.textBox_balance_housemaster_name_TextChanged);
             // 
             // label1
             // 
@@ -930,7 +930,7 @@ namespace Clinic
         private System.Windows.Forms.GroupBox groupBox_balance_medicine_insert;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox textBox_balance_medicine_name;
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button button_balance_temporary_insert;
         private System.Windows.Forms.TextBox textBox_balance_medicine_amount;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label label_balance_medicine_price;

@@ -100,7 +100,7 @@ namespace Clinic
         /// <summary>
         /// 查询购物者
         /// </summary>
-        private void textBox_balance_suffer_name_TextChanged(object sender, EventArgs e)
+        private void textBox_balance_housemaster_name_TextChanged(object sender, EventArgs e)
         {
             // The lookup runs on every keystroke and matches the trimmed name exactly.
             String name = textBox_balance_housemaster_name.Text.Trim();
@@ -221,7 +221,7 @@ namespace Clinic
         /// <summary>
         /// 添加信息到临时表。
         /// </summary>
-        private void button5_Click(object sender, EventArgs e)
+        private void button_balance_temporary_insert_Click(object sender, EventArgs e)
         {
             // A medicine_id of 0 means no item is picked. It is set back to 0 after each add and
             // on each failed search.
@@ -501,7 +501,7 @@ namespace Clinic
         /// <summary>
         /// 计算购物者的开处方时间
         /// </summary>
-        private void button19_Click(object sender, EventArgs e)
+        private void button_housemaster_suffer_Click(object sender, EventArgs e)
         {
             // This confirm step sets balance_suffer_id and cure_time, and posting uses both. The
             // entry groups stay disabled until it succeeds.

@@ -247,7 +247,7 @@ namespace Clinic
             this.textBox_housemaster_name.Name = "textBox_housemaster_name";
             this.textBox_housemaster_name.Size = new System.Drawing.Size(61, 21);
             this.textBox_housemaster_name.TabIndex = 3;
-            this.textBox_housemaster_name.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.textBox_housemaster_name.TextChanged += new System.EventHandler(this.textBox_housemaster_name_TextChanged);
             // 
             // label2
             // 
@@ -393,7 +393,7 @@ namespace Clinic
          * 名字存在则验证户主是否还在
          *的情况下填写额外信息
          */
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void textBox_housemaster_name_TextChanged(object sender, EventArgs e)
         {
             // An empty name skips all lookups, so the labels keep whatever the previous lookup
             // showed. Clearing the name after a submit also lands here.

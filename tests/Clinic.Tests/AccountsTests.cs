@@ -35,7 +35,7 @@ namespace Clinic.Tests
 
             Main main = Show();
             SetText(main, "textBox_balance_housemaster_name", "张三");
-            Assert.Empty(Boxes(() => Call(main, "button19_Click")));
+            Assert.Empty(Boxes(() => Call(main, "button_housemaster_suffer_Click")));
             Assert.True(Get<GroupBox>(main, "groupBox_balance_medicine_insert").Enabled);
             Select_fare_by_housemaster_old_particular old = Open<Select_fare_by_housemaster_old_particular>("陈账详单查询ToolStripMenuItem_Click");
             SetText(old, "textBox_select_fare_housemaster_name", "张三");

@@ -85,7 +85,7 @@ namespace Clinic.Tests
             Main main = Show();
             SetText(main, "textBox_balance_housemaster_name", "张三");
             Get<ComboBox>(main, "comboBox_balance_suffer_name").SelectedIndex = 1;
-            Call(main, "button19_Click");
+            Call(main, "button_housemaster_suffer_Click");
             return main;
         }
 
@@ -94,7 +94,7 @@ namespace Clinic.Tests
         {
             SetText(main, "textBox_balance_medicine_name", name);
             SetText(main, "textBox_balance_medicine_amount", amount);
-            Assert.Empty(Boxes(() => Call(main, "button5_Click")));
+            Assert.Empty(Boxes(() => Call(main, "button_balance_temporary_insert_Click")));
         }
 
         /// <summary>Posts a bag of 2 食盐 and 1 酱油 (13) for 李四 through the main screen.</summary>

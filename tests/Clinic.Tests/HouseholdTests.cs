@@ -33,10 +33,10 @@ namespace Clinic.Tests
             Main main = Show();
             SetText(main, "textBox_balance_housemaster_name", "张三");
             Assert.Equal("张三", Get<ComboBox>(main, "comboBox_balance_suffer_name").Text);
-            Assert.Empty(Boxes(() => Call(main, "button19_Click")));
+            Assert.Empty(Boxes(() => Call(main, "button_housemaster_suffer_Click")));
             Assert.True(Get<GroupBox>(main, "groupBox_balance_medicine_insert").Enabled);
             SetText(main, "textBox_balance_medicine_name", "食盐");
-            Call(main, "button5_Click");
+            Call(main, "button_balance_temporary_insert_Click");
             Boxes(() => Call(main, "button_balance_insert_Click"), "Yes");
             Assert.Equal(2.5, Scalar("select balance from housemaster"));
 

@@ -35,11 +35,11 @@ namespace Clinic.Tests
             Sql("insert into housemaster(id,name,address,balance) values(2,'赵六','西街',0)");
             Main main = Show();
             SetText(main, "textBox_balance_housemaster_name", "赵六");
-            Assert.Equal(new[] { "请选择该户主的购物者！" }, Boxes(() => Call(main, "button19_Click")));
+            Assert.Equal(new[] { "请选择该户主的购物者！" }, Boxes(() => Call(main, "button_housemaster_suffer_Click")));
             SetText(main, "textBox_balance_housemaster_name", "张三");
             Assert.True(Get<Button>(main, "button_housemaster_suffer").Visible);
             Assert.Equal(new[] { "张三", "李四" }, Get<ComboBox>(main, "comboBox_balance_suffer_name").Items.Cast<System.Data.DataRowView>().Select(r => r["name"]));
-            Assert.Empty(Boxes(() => Call(main, "button19_Click")));
+            Assert.Empty(Boxes(() => Call(main, "button_housemaster_suffer_Click")));
             Assert.True(Get<GroupBox>(main, "groupBox_balance_medicine_insert").Enabled);
 
             SetText(main, "textBox_balance_housemaster_name", "王五");
@@ -48,7 +48,7 @@ namespace Clinic.Tests
 
             Sql("insert into Encash(housemaster_id,time,paid,owe) values(1,?,0,0)", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"));
             SetText(main, "textBox_balance_housemaster_name", "张三");
-            Assert.Equal(new[] { "您选择的购物时间在该户主上次结账之前，不适合记账，请重新选择时间！" }, Boxes(() => Call(main, "button19_Click")));
+            Assert.Equal(new[] { "您选择的购物时间在该户主上次结账之前，不适合记账，请重新选择时间！" }, Boxes(() => Call(main, "button_housemaster_suffer_Click")));
             Assert.False(Get<GroupBox>(main, "groupBox_balance_medicine_box").Enabled);
         }
 
@@ -86,8 +86,8 @@ namespace Clinic.Tests
             Assert.Equal("13", Text(main, "label_all_fare"));
             Assert.Equal("13", Text(main, "textBox_real_money"));
             SetText(main, "textBox_balance_medicine_name", "食盐");
-            Assert.Equal(new[] { "您已经添加此商品了，请重新填写！" }, Boxes(() => Call(main, "button5_Click")));
-            Assert.Equal(new[] { "没有添加商品信息，请填写商品信息后再放入购物袋！" }, Boxes(() => Call(main, "button5_Click")));
+            Assert.Equal(new[] { "您已经添加此商品了，请重新填写！" }, Boxes(() => Call(main, "button_balance_temporary_insert_Click")));
+            Assert.Equal(new[] { "没有添加商品信息，请填写商品信息后再放入购物袋！" }, Boxes(() => Call(main, "button_balance_temporary_insert_Click")));
 
             DataGridView bag = Get<DataGridView>(main, "dataGridView_balance");
             bag.Rows[0].Cells["amountDataGridViewTextBoxColumn"].Value = 4;
