@@ -17,7 +17,7 @@ namespace Clinic
         private MenuStrip menuStrip1;
         private ToolStripMenuItem 退出ToolStripMenuItem;
         private DataGridView dataGridView_update;
-        private DataGridViewCheckBoxColumn indexDataGridViewTextBoxColumn;
+        private DataGridViewCheckBoxColumn indexDataGridViewCheckBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
         private Button button1;
@@ -58,7 +58,7 @@ namespace Clinic
             conn.Open();
             for (int i = 0; i < dataGridView_update.Rows.Count; i++)
             {
-                if (Convert.ToInt32(dataGridView_update.Rows[i].Cells["indexDataGridViewTextBoxColumn"].Value) == 1)
+                if (Convert.ToInt32(dataGridView_update.Rows[i].Cells["indexDataGridViewCheckBoxColumn"].Value) == 1)
                 {
                     // 名称唯一，改成已有的名称时更新失败，按行号报告。
                     try
@@ -98,7 +98,7 @@ namespace Clinic
             this.menuStrip1 = new MenuStrip();
             this.退出ToolStripMenuItem = new ToolStripMenuItem();
             this.dataGridView_update = new DataGridView();
-            this.indexDataGridViewTextBoxColumn = new DataGridViewCheckBoxColumn();
+            this.indexDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
             this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.idDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.button1 = new Button();
@@ -129,7 +129,7 @@ namespace Clinic
             this.dataGridView_update.AutoGenerateColumns = false;
             this.dataGridView_update.BackgroundColor = SystemColors.Control;
             this.dataGridView_update.Columns.AddRange(new DataGridViewColumn[] {
-            this.indexDataGridViewTextBoxColumn,
+            this.indexDataGridViewCheckBoxColumn,
             this.nameDataGridViewTextBoxColumn,
             this.idDataGridViewTextBoxColumn});
             this.dataGridView_update.Location = new Point(20, 35);
@@ -138,13 +138,13 @@ namespace Clinic
             this.dataGridView_update.Size = new Size(320, 220);
             this.dataGridView_update.TabIndex = 1;
             // 
-            // indexDataGridViewTextBoxColumn
+            // indexDataGridViewCheckBoxColumn
             // 
-            this.indexDataGridViewTextBoxColumn.FalseValue = "0";
-            this.indexDataGridViewTextBoxColumn.HeaderText = "";
-            this.indexDataGridViewTextBoxColumn.Name = "indexDataGridViewTextBoxColumn";
-            this.indexDataGridViewTextBoxColumn.TrueValue = "1";
-            this.indexDataGridViewTextBoxColumn.Width = 25;
+            this.indexDataGridViewCheckBoxColumn.FalseValue = "0";
+            this.indexDataGridViewCheckBoxColumn.HeaderText = "";
+            this.indexDataGridViewCheckBoxColumn.Name = "indexDataGridViewCheckBoxColumn";
+            this.indexDataGridViewCheckBoxColumn.TrueValue = "1";
+            this.indexDataGridViewCheckBoxColumn.Width = 25;
             // 
             // nameDataGridViewTextBoxColumn
             // 

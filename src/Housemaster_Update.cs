@@ -19,7 +19,7 @@ namespace Clinic
         private Label label1;
         private TextBox textBox_name;
         private DataGridView dataGridView_housemaster_update;
-        private DataGridViewCheckBoxColumn indexDataGridViewTextBoxColumn;
+        private DataGridViewCheckBoxColumn indexDataGridViewCheckBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn addressDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn balanceDataGridViewTextBoxColumn;
@@ -57,7 +57,7 @@ namespace Clinic
             for (int i = 0; i < dataGridView_housemaster_update.Rows.Count; i++)
             {
                 DataGridViewRow row = dataGridView_housemaster_update.Rows[i];
-                if (Convert.ToInt32(row.Cells["indexDataGridViewTextBoxColumn"].Value) == 1)
+                if (Convert.ToInt32(row.Cells["indexDataGridViewCheckBoxColumn"].Value) == 1)
                 {
                     string name = row.Cells["nameDataGridViewTextBoxColumn"].Value.ToString().Trim();
                     if (name == "")
@@ -105,7 +105,7 @@ namespace Clinic
             this.label1 = new Label();
             this.textBox_name = new TextBox();
             this.dataGridView_housemaster_update = new DataGridView();
-            this.indexDataGridViewTextBoxColumn = new DataGridViewCheckBoxColumn();
+            this.indexDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
             this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.addressDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.balanceDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
@@ -153,7 +153,7 @@ namespace Clinic
             this.dataGridView_housemaster_update.AutoGenerateColumns = false;
             this.dataGridView_housemaster_update.BackgroundColor = SystemColors.Control;
             this.dataGridView_housemaster_update.Columns.AddRange(new DataGridViewColumn[] {
-            this.indexDataGridViewTextBoxColumn,
+            this.indexDataGridViewCheckBoxColumn,
             this.nameDataGridViewTextBoxColumn,
             this.addressDataGridViewTextBoxColumn,
             this.balanceDataGridViewTextBoxColumn,
@@ -164,13 +164,13 @@ namespace Clinic
             this.dataGridView_housemaster_update.Size = new Size(480, 220);
             this.dataGridView_housemaster_update.TabIndex = 2;
             // 
-            // indexDataGridViewTextBoxColumn
+            // indexDataGridViewCheckBoxColumn
             // 
-            this.indexDataGridViewTextBoxColumn.FalseValue = "0";
-            this.indexDataGridViewTextBoxColumn.HeaderText = "";
-            this.indexDataGridViewTextBoxColumn.Name = "indexDataGridViewTextBoxColumn";
-            this.indexDataGridViewTextBoxColumn.TrueValue = "1";
-            this.indexDataGridViewTextBoxColumn.Width = 25;
+            this.indexDataGridViewCheckBoxColumn.FalseValue = "0";
+            this.indexDataGridViewCheckBoxColumn.HeaderText = "";
+            this.indexDataGridViewCheckBoxColumn.Name = "indexDataGridViewCheckBoxColumn";
+            this.indexDataGridViewCheckBoxColumn.TrueValue = "1";
+            this.indexDataGridViewCheckBoxColumn.Width = 25;
             // 
             // nameDataGridViewTextBoxColumn
             // 

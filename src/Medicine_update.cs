@@ -25,11 +25,11 @@ namespace Clinic
         private Button button1;
         private Button button2;
         private Button button3;
-        private DataGridViewCheckBoxColumn indexDataGridViewTextBoxColumn;
+        private DataGridViewCheckBoxColumn indexDataGridViewCheckBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn factorDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn standardDataGridViewTextBoxColumn;
-        private DataGridViewTextBoxColumn unitdDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn unitDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn priceDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
 
@@ -98,7 +98,7 @@ namespace Clinic
             {
                 // The tick column stores "1" or "0"; a never-touched cell is null, which
                 // Convert.ToInt32 turns into 0, so only ticked rows pass.
-                if (Convert.ToInt32(dataGridView_medicine_update.Rows[i].Cells["indexDataGridViewTextBoxColumn"].Value) == 1)
+                if (Convert.ToInt32(dataGridView_medicine_update.Rows[i].Cells["indexDataGridViewCheckBoxColumn"].Value) == 1)
                 {
                     try
                     {
@@ -107,7 +107,7 @@ namespace Clinic
                         string Name = dataGridView_medicine_update.Rows[i].Cells["nameDataGridViewTextBoxColumn"].Value.ToString();
                         string factor = dataGridView_medicine_update.Rows[i].Cells["factorDataGridViewTextBoxColumn"].Value.ToString();
                         string standard = dataGridView_medicine_update.Rows[i].Cells["standardDataGridViewTextBoxColumn"].Value.ToString();
-                        string unit = dataGridView_medicine_update.Rows[i].Cells["unitdDataGridViewTextBoxColumn"].Value.ToString();
+                        string unit = dataGridView_medicine_update.Rows[i].Cells["unitDataGridViewTextBoxColumn"].Value.ToString();
                         double price = Convert.ToDouble(dataGridView_medicine_update.Rows[i].Cells["priceDataGridViewTextBoxColumn"].Value.ToString());
                         // The id column is read-only in the grid, so this is the id loaded by the
                         // search.
@@ -147,7 +147,7 @@ namespace Clinic
 
             for (int i = 0; i < dataGridView_medicine_update.Rows.Count; i++)
             {
-                if (Convert.ToInt32(dataGridView_medicine_update.Rows[i].Cells["indexDataGridViewTextBoxColumn"].Value) == 1)
+                if (Convert.ToInt32(dataGridView_medicine_update.Rows[i].Cells["indexDataGridViewCheckBoxColumn"].Value) == 1)
                 {
                     try
                     {
@@ -205,11 +205,11 @@ namespace Clinic
             this.label7 = new Label();
             this.statusStrip1 = new StatusStrip();
             this.dataGridView_medicine_update = new DataGridView();
-            this.indexDataGridViewTextBoxColumn = new DataGridViewCheckBoxColumn();
+            this.indexDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
             this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.factorDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.standardDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-            this.unitdDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.unitDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.priceDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.idDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.dataSet_medicine_update = new DataSet_medicine_update();
@@ -272,11 +272,11 @@ namespace Clinic
             this.dataGridView_medicine_update.BorderStyle = BorderStyle.Fixed3D;
             this.dataGridView_medicine_update.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView_medicine_update.Columns.AddRange(new DataGridViewColumn[] {
-            this.indexDataGridViewTextBoxColumn,
+            this.indexDataGridViewCheckBoxColumn,
             this.nameDataGridViewTextBoxColumn,
             this.factorDataGridViewTextBoxColumn,
             this.standardDataGridViewTextBoxColumn,
-            this.unitdDataGridViewTextBoxColumn,
+            this.unitDataGridViewTextBoxColumn,
             this.priceDataGridViewTextBoxColumn,
             this.idDataGridViewTextBoxColumn});
             this.dataGridView_medicine_update.Location = new Point(20, 80);
@@ -288,13 +288,13 @@ namespace Clinic
             this.dataGridView_medicine_update.Size = new Size(698, 223);
             this.dataGridView_medicine_update.TabIndex = 18;
             // 
-            // indexDataGridViewTextBoxColumn
+            // indexDataGridViewCheckBoxColumn
             // 
-            this.indexDataGridViewTextBoxColumn.FalseValue = "0";
-            this.indexDataGridViewTextBoxColumn.HeaderText = "";
-            this.indexDataGridViewTextBoxColumn.Name = "indexDataGridViewTextBoxColumn";
-            this.indexDataGridViewTextBoxColumn.TrueValue = "1";
-            this.indexDataGridViewTextBoxColumn.Width = 25;
+            this.indexDataGridViewCheckBoxColumn.FalseValue = "0";
+            this.indexDataGridViewCheckBoxColumn.HeaderText = "";
+            this.indexDataGridViewCheckBoxColumn.Name = "indexDataGridViewCheckBoxColumn";
+            this.indexDataGridViewCheckBoxColumn.TrueValue = "1";
+            this.indexDataGridViewCheckBoxColumn.Width = 25;
             // 
             // nameDataGridViewTextBoxColumn
             // 
@@ -317,12 +317,12 @@ namespace Clinic
             this.standardDataGridViewTextBoxColumn.Name = "standardDataGridViewTextBoxColumn";
             this.standardDataGridViewTextBoxColumn.Width = 120;
             // 
-            // unitdDataGridViewTextBoxColumn
+            // unitDataGridViewTextBoxColumn
             // 
-            this.unitdDataGridViewTextBoxColumn.DataPropertyName = "unit";
-            this.unitdDataGridViewTextBoxColumn.HeaderText = "单位";
-            this.unitdDataGridViewTextBoxColumn.Name = "unitdDataGridViewTextBoxColumn";
-            this.unitdDataGridViewTextBoxColumn.Width = 65;
+            this.unitDataGridViewTextBoxColumn.DataPropertyName = "unit";
+            this.unitDataGridViewTextBoxColumn.HeaderText = "单位";
+            this.unitDataGridViewTextBoxColumn.Name = "unitDataGridViewTextBoxColumn";
+            this.unitDataGridViewTextBoxColumn.Width = 65;
             // 
             // priceDataGridViewTextBoxColumn
             // 

@@ -20,7 +20,7 @@ namespace Clinic
         private TextBox textBox_housemaster_name;
         private Label label2;
         private DataGridView dataGridView_suffer_update;
-        private DataGridViewCheckBoxColumn indexDataGridViewTextBoxColumn;
+        private DataGridViewCheckBoxColumn indexDataGridViewCheckBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn relationDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
@@ -59,7 +59,7 @@ namespace Clinic
             for (int i = 0; i < dataGridView_suffer_update.Rows.Count; i++)
             {
                 DataGridViewRow row = dataGridView_suffer_update.Rows[i];
-                if (Convert.ToInt32(row.Cells["indexDataGridViewTextBoxColumn"].Value) == 1)
+                if (Convert.ToInt32(row.Cells["indexDataGridViewCheckBoxColumn"].Value) == 1)
                 {
                     string name = row.Cells["nameDataGridViewTextBoxColumn"].Value.ToString().Trim();
                     if (name == "")
@@ -101,7 +101,7 @@ namespace Clinic
             this.textBox_housemaster_name = new TextBox();
             this.label2 = new Label();
             this.dataGridView_suffer_update = new DataGridView();
-            this.indexDataGridViewTextBoxColumn = new DataGridViewCheckBoxColumn();
+            this.indexDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
             this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.relationDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             this.idDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
@@ -156,7 +156,7 @@ namespace Clinic
             this.dataGridView_suffer_update.AutoGenerateColumns = false;
             this.dataGridView_suffer_update.BackgroundColor = SystemColors.Control;
             this.dataGridView_suffer_update.Columns.AddRange(new DataGridViewColumn[] {
-            this.indexDataGridViewTextBoxColumn,
+            this.indexDataGridViewCheckBoxColumn,
             this.nameDataGridViewTextBoxColumn,
             this.relationDataGridViewTextBoxColumn,
             this.idDataGridViewTextBoxColumn});
@@ -166,13 +166,13 @@ namespace Clinic
             this.dataGridView_suffer_update.Size = new Size(360, 200);
             this.dataGridView_suffer_update.TabIndex = 2;
             // 
-            // indexDataGridViewTextBoxColumn
+            // indexDataGridViewCheckBoxColumn
             // 
-            this.indexDataGridViewTextBoxColumn.FalseValue = "0";
-            this.indexDataGridViewTextBoxColumn.HeaderText = "";
-            this.indexDataGridViewTextBoxColumn.Name = "indexDataGridViewTextBoxColumn";
-            this.indexDataGridViewTextBoxColumn.TrueValue = "1";
-            this.indexDataGridViewTextBoxColumn.Width = 25;
+            this.indexDataGridViewCheckBoxColumn.FalseValue = "0";
+            this.indexDataGridViewCheckBoxColumn.HeaderText = "";
+            this.indexDataGridViewCheckBoxColumn.Name = "indexDataGridViewCheckBoxColumn";
+            this.indexDataGridViewCheckBoxColumn.TrueValue = "1";
+            this.indexDataGridViewCheckBoxColumn.Width = 25;
             // 
             // nameDataGridViewTextBoxColumn
             // 

@@ -58,11 +58,11 @@ namespace Clinic.Tests
             SetText(form, "textBox_name", "盐");
             Assert.Equal(new[] { "食盐", "粗盐" }, Grid(grid, "nameDataGridViewTextBoxColumn"));
             grid.Rows[0].Cells["priceDataGridViewTextBoxColumn"].Value = 3;
-            Tick(grid, 0, "indexDataGridViewTextBoxColumn");
+            Tick(grid, 0, "indexDataGridViewCheckBoxColumn");
             Assert.Equal(new[] { "修改成功！" }, Boxes(() => Call(form, "button1_Click_1")));
             Assert.Equal(3.0, Scalar("select price from medicine where id=1"));
 
-            Tick(grid, 1, "indexDataGridViewTextBoxColumn");
+            Tick(grid, 1, "indexDataGridViewCheckBoxColumn");
             Assert.Equal(new[] { "删除成功！", "删除成功！" }, Boxes(() => Call(form, "button2_Click")));
             Assert.Equal(new object[] { 3L }, Sql("select id from medicine order by id").Select(r => r[0]));
             Assert.Empty(Grid(grid, "nameDataGridViewTextBoxColumn"));

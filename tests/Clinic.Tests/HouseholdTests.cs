@@ -59,7 +59,7 @@ namespace Clinic.Tests
             grid.Rows[1].Cells["nameDataGridViewTextBoxColumn"].Value = "张思";
             grid.Rows[1].Cells["addressDataGridViewTextBoxColumn"].Value = "南街";
             grid.Rows[0].Cells["addressDataGridViewTextBoxColumn"].Value = "北街";
-            Tick(grid, 1, "indexDataGridViewTextBoxColumn");
+            Tick(grid, 1, "indexDataGridViewCheckBoxColumn");
             Assert.Equal(new[] { "修改成功！" }, Boxes(() => Call(form, "button1_Click")));
             Assert.Equal(new[] { "张三|东街", "张思|南街", "李五|西街" }, Sql("select name,address from housemaster order by id").Select(r => string.Join("|", r)));
             Assert.Equal(new object[] { "张思", "王二" }, Sql("select name from suffer order by id").Select(r => r[0]));
@@ -93,7 +93,7 @@ namespace Clinic.Tests
             Assert.Equal(new[] { "张三", "李四" }, Grid(grid, "nameDataGridViewTextBoxColumn"));
             grid.Rows[1].Cells["nameDataGridViewTextBoxColumn"].Value = "李思";
             grid.Rows[1].Cells["relationDataGridViewTextBoxColumn"].Value = "女儿";
-            Tick(grid, 1, "indexDataGridViewTextBoxColumn");
+            Tick(grid, 1, "indexDataGridViewCheckBoxColumn");
             Boxes(() => Call(form, "button1_Click"));
             Assert.Equal(new[] { "张三|户主", "李思|女儿", "王五|户主" }, Sql("select name,relation from suffer order by id").Select(r => string.Join("|", r)));
         }
@@ -123,8 +123,8 @@ namespace Clinic.Tests
             Assert.Equal(new[] { "甲", "乙" }, Grid(grid, "nameDataGridViewTextBoxColumn"));
             grid.Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = "丙";
             grid.Rows[1].Cells["nameDataGridViewTextBoxColumn"].Value = "丙";
-            Tick(grid, 0, "indexDataGridViewTextBoxColumn");
-            Tick(grid, 1, "indexDataGridViewTextBoxColumn");
+            Tick(grid, 0, "indexDataGridViewCheckBoxColumn");
+            Tick(grid, 1, "indexDataGridViewCheckBoxColumn");
             Assert.Equal("您输入的第2行的", Boxes(() => Call(form, "button1_Click"))[1].Substring(0, 8));
             Assert.Equal(new[] { "丙", "乙" }, Sql("select name from " + table + " order by id").Select(r => r[0]));
         }
