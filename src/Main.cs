@@ -17,10 +17,6 @@ namespace Clinic
         /// </summary>
         private int medicine_id;
         private double medicine_price = 0;
-        /// <summary>
-        /// This is the household balance as read when the household was looked up, and posting adds
-        /// to it.
-        /// </summary>
         private int balance_housemaster_id;
         private int balance_suffer_id;
         private int balance_id;
@@ -30,7 +26,6 @@ namespace Clinic
         private double amount;//记账项目数量
         private string medicine_name="";
         private string medicine_unit="";
-        private string balance_housemaster_name = "";
         /// <summary>
         /// This is set by the confirm step and stamped on the bill and on all of its detail rows.
         /// </summary>
@@ -118,10 +113,7 @@ namespace Clinic
                 da.SelectCommand.Parameters.AddWithValue("@name", name);
                 DataSet ds = new DataSet();
                 da.Fill(ds);
-                balance_housemaster_name = textBox_balance_housemaster_name.ToString();
                 balance_housemaster_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
-                OleDbCommand sum_cmd = new OleDbCommand("select count(*) from suffer where housemaster_id=" + balance_housemaster_id, con);
-                int num = Convert.ToInt32(sum_cmd.ExecuteScalar());
 
                 OleDbDataAdapter da1 = new OleDbDataAdapter("select name from suffer where housemaster_id=" + balance_housemaster_id, con);
                 DataSet ds1 = new DataSet();
@@ -438,7 +430,7 @@ namespace Clinic
                     all_money = Convert.ToDouble(this.label_all_fare.Text);
                     // This is negative when less is collected. Example: total 100, collected 90,
                     // discount -10, and the balance rises by 90, not 100.
-                    double dicount_money = real_money - all_money;
+                    double discount_money = real_money - all_money;
                     //给balance表添加信息                
                     OleDbCommand cmd5 = new OleDbCommand("select count(*) from balance_temporary", con);
                     int s2 = Convert.ToInt32(cmd5.ExecuteScalar());
@@ -475,7 +467,7 @@ namespace Clinic
                     }
                     // The discount is stored as one extra detail line, with amount 1 and the
                     // difference as its price, so the detail lines add up to the collected amount.
-                    OleDbCommand cmd9 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + balance_housemaster_id + "','" + balance_suffer_id + "','次','折扣','1','" + dicount_money + "','" + time + "')", con);
+                    OleDbCommand cmd9 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + balance_housemaster_id + "','" + balance_suffer_id + "','次','折扣','1','" + discount_money + "','" + time + "')", con);
                        
                     cmd9.ExecuteNonQuery();
                 }
@@ -799,16 +791,16 @@ namespace Clinic
                     // and spaces are kept.
                     string time = DateTime.Now.ToString().Replace(":", "").Replace("/", "");
                     folderBrowserDialog1.ShowDialog();
-                    String fileforder = this.folderBrowserDialog1.SelectedPath;
-                    String mdbsrc = fileforder + "\\" + time + "Cilnic.mdb";
-                    String srcmdb = System.Windows.Forms.Application.StartupPath.ToString();
-                    srcmdb = srcmdb + "\\" + "db_Clinic.mdb";
+                    String folder = this.folderBrowserDialog1.SelectedPath;
+                    String tofile = folder + "\\" + time + "Cilnic.mdb";
+                    String fromfile = System.Windows.Forms.Application.StartupPath;
+                    fromfile = fromfile + "\\" + "db_Clinic.mdb";
                     // Whether to copy is decided by the path alone, not by the dialog's result.
-                    if (fileforder != null && fileforder != "")
+                    if (folder != null && folder != "")
                     {
                         // With overwrite set to false, the copy throws if a file with the same
                         // name already exists in that folder.
-                        System.IO.File.Copy(srcmdb, mdbsrc, false);
+                        System.IO.File.Copy(fromfile, tofile, false);
                         MessageBox.Show("恭喜您：数据备份成功，一定记得保存好数据文件！", "备份数据库");
                     }
                     else
@@ -879,13 +871,12 @@ namespace Clinic
             fdialog.Filter = "请选择您的数据库备份文件(*.mdb)|*.mdb";
 
             fdialog.ShowDialog();
-            String breakmdb = fdialog.FileName.ToString();
-            String fromfile = breakmdb;
-            String tofile = System.Windows.Forms.Application.StartupPath.ToString();
+            String fromfile = fdialog.FileName;
+            String tofile = System.Windows.Forms.Application.StartupPath;
             tofile = tofile + "\\" + "db_Clinic.mdb";
             // Cancelling the dialog leaves FileName empty, and that is reported as a failed
             // restore.
-            if (breakmdb != null && breakmdb != "")
+            if (fromfile != null && fromfile != "")
             {
                 try
                 {
@@ -913,15 +904,15 @@ namespace Clinic
             // time parts stays in the file name.
             string time = DateTime.Now.ToString().Replace(":", "").Replace("/", "").Trim();
             folderBrowserDialog1.ShowDialog();
-            String fileforder = this.folderBrowserDialog1.SelectedPath;
-            String mdbsrc = fileforder + "\\" + time + "Cilnic.mdb";
-            String srcmdb = System.Windows.Forms.Application.StartupPath.ToString();
-            srcmdb = srcmdb + "\\" + "db_Clinic.mdb";
-            if (fileforder != null && fileforder != "")
+            String folder = this.folderBrowserDialog1.SelectedPath;
+            String tofile = folder + "\\" + time + "Cilnic.mdb";
+            String fromfile = System.Windows.Forms.Application.StartupPath;
+            fromfile = fromfile + "\\" + "db_Clinic.mdb";
+            if (folder != null && folder != "")
             {
                 // With overwrite set to false, a second backup with the same name in the same
                 // folder throws.
-                System.IO.File.Copy(srcmdb, mdbsrc, false);
+                System.IO.File.Copy(fromfile, tofile, false);
                 MessageBox.Show("数据备份成功！");
             }
             else
