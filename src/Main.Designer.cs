@@ -870,7 +870,7 @@ namespace Clinic
             this.AcceptButton = this.button_balance_insert;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            this.BackColor = System.Drawing.Color.FromArgb(192, 255, 192);
             this.ClientSize = new System.Drawing.Size(756, 547);
             this.Controls.Add(this.groupBox_Balance_insert);
             this.Controls.Add(this.statusStrip1);

@@ -161,8 +161,7 @@ namespace Clinic
 
                     DataSet_medicine_select ds = new DataSet_medicine_select();
                     da.Fill(ds);
-                    System.Data.DataTable dt = new System.Data.DataTable();
-                    dt = ds.Tables[1];
+                    System.Data.DataTable dt = ds.Tables[1];
                     dataGridView_medicine_select.DataSource = dt;
 
                     // The fields and medicine_id are reset before any pick, so an item found by an
@@ -249,9 +248,8 @@ namespace Clinic
 
                 DataSet_balance_temporary ds = new DataSet_balance_temporary();
                 da.Fill(ds);
-                System.Data.DataTable dt = new System.Data.DataTable();
                 // The grid binds to Tables[1] of the typed DataSet, not Tables[0].
-                dt = ds.Tables[1];
+                System.Data.DataTable dt = ds.Tables[1];
                 dataGridView_balance.DataSource = dt;
                 //消费总和
                 OleDbDataAdapter da1 = new OleDbDataAdapter("select sum(medicine_price*amount) from balance_temporary", con);
@@ -280,7 +278,7 @@ namespace Clinic
                 // also lands here. Example: price 2.5 and amount 3 give 7.5.
                 if (textBox_balance_medicine_amount.Text != "")
                 {
-                    double s = Convert.ToDouble(label_balance_medicine_price.Text.ToString()) * Convert.ToDouble(textBox_balance_medicine_amount.Text.ToString());
+                    double s = Convert.ToDouble(label_balance_medicine_price.Text) * Convert.ToDouble(textBox_balance_medicine_amount.Text);
                     label_balance_medicine_all_money.Text = s.ToString();
                 }
             }
@@ -299,8 +297,7 @@ namespace Clinic
             OleDbDataAdapter da = new OleDbDataAdapter("select balance_temporary.medicine_id,medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
             DataSet_balance_temporary ds = new DataSet_balance_temporary();
             da.Fill(ds);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = ds.Tables[1];
+            System.Data.DataTable dt = ds.Tables[1];
             dataGridView_balance.DataSource = dt;
             OleDbDataAdapter da1 = new OleDbDataAdapter("select sum(medicine_price*amount) from balance_temporary", con);
             DataSet ds1 = new DataSet();
@@ -348,8 +345,7 @@ namespace Clinic
             OleDbDataAdapter da = new OleDbDataAdapter("select balance_temporary.medicine_id,medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
             DataSet_balance_temporary ds = new DataSet_balance_temporary();
             da.Fill(ds);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = ds.Tables[1];
+            System.Data.DataTable dt = ds.Tables[1];
             dataGridView_balance.DataSource = dt;
             // These texts are set by hand, not read back from the now empty table.
             this.label_all_fare.Text = "0000";
@@ -389,8 +385,7 @@ namespace Clinic
                     da.Fill(ds);
                     sum_money = Convert.ToDouble(this.label_all_fare.Text);
                     //给balance表添加信息                
-                    DateTime time = new DateTime();
-                    time = cure_time;
+                    DateTime time = cure_time;
                     // The bill row must be written before the lookup below, because its id is
                     // found again by matching household, shopper, money and time.
                     OleDbCommand cmd2 = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time]) values('" + balance_housemaster_id + "','" + balance_suffer_id + "','" + sum_money + "','" + time + "')", con);
@@ -437,8 +432,7 @@ namespace Clinic
                     OleDbDataAdapter da1 = new OleDbDataAdapter("select medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
                     DataSet ds1 = new DataSet();
                     da1.Fill(ds1);
-                    DateTime time = new DateTime();
-                    time = cure_time;
+                    DateTime time = cure_time;
                     // In the discount branch the bill carries the collected amount, and the lookup
                     // below must match on that same value.
                     OleDbCommand cmd6 = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time]) values('" + balance_housemaster_id + "','" + balance_suffer_id + "','" + real_money + "','" + time + "')", con);
@@ -478,8 +472,7 @@ namespace Clinic
                 OleDbDataAdapter da3 = new OleDbDataAdapter("select balance_temporary.medicine_id,medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
                 DataSet_balance_temporary ds3 = new DataSet_balance_temporary();
                 da3.Fill(ds3);
-                System.Data.DataTable dt = new System.Data.DataTable();
-                dt = ds3.Tables[1];
+                System.Data.DataTable dt = ds3.Tables[1];
                 dataGridView_balance.DataSource = dt;
                 con.Close();
                 //清空上一次记账的界面记账内容
@@ -655,8 +648,7 @@ namespace Clinic
             OleDbDataAdapter da1 = new OleDbDataAdapter("select balance_temporary.medicine_id,medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
             DataSet_balance_temporary ds1 = new DataSet_balance_temporary();
             da1.Fill(ds1);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = ds1.Tables[1];
+            System.Data.DataTable dt = ds1.Tables[1];
             dataGridView_balance.DataSource = dt;
             //消费总和
             OleDbDataAdapter da2 = new OleDbDataAdapter("select sum(medicine_price*amount) from balance_temporary", con);
@@ -703,8 +695,7 @@ namespace Clinic
             OleDbDataAdapter da1 = new OleDbDataAdapter("select balance_temporary.medicine_id,medicine.name,medicine.factor,medicine.unit,medicine.standard,balance_temporary.medicine_price as price,balance_temporary.amount as medicine_amount,balance_temporary.medicine_price*balance_temporary.amount as all_money from balance_temporary inner join medicine  on balance_temporary.medicine_id=medicine.id", con);
             DataSet_balance_temporary ds1 = new DataSet_balance_temporary();
             da1.Fill(ds1);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = ds1.Tables[1];
+            System.Data.DataTable dt = ds1.Tables[1];
             dataGridView_balance.DataSource = dt;
 
             OleDbDataAdapter da2 = new OleDbDataAdapter("select sum(medicine_price*amount) from balance_temporary", con);
@@ -752,7 +743,7 @@ namespace Clinic
             try
             {
 
-                int m1 = Convert.ToInt32(this.dataGridView_medicine_select.CurrentRow.Index.ToString());
+                int m1 = this.dataGridView_medicine_select.CurrentRow.Index;
                 int m2 = Convert.ToInt32(this.dataGridView_medicine_select.Rows[m1].Cells["idDataGridViewTextBoxColumn"].Value.ToString());
                 OleDbConnection con = ConnClass.DataConn();
                 con.Open();

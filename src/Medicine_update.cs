@@ -76,10 +76,9 @@ namespace Clinic
                 DataSet_medicine_update ds1 = new DataSet_medicine_update();
                 odda.Fill(ds1);
 
-                DataTable dt1 = new DataTable();
                 // Fill without a table name writes into a table called "Table"; reading Tables[1]
                 // relies on it landing after the typed set's own table.
-                dt1 = ds1.Tables[1];
+                DataTable dt1 = ds1.Tables[1];
 
                 // Grid columns bind by DataPropertyName to the selected column names. Setting a
                 // new DataSource rebuilds the rows, so the unbound tick column starts empty.
@@ -175,8 +174,7 @@ namespace Clinic
             DataSet_medicine_update ds1 = new DataSet_medicine_update();
             odda.Fill(ds1);
 
-            DataTable dt1 = new DataTable();
-            dt1 = ds1.Tables[1];
+            DataTable dt1 = ds1.Tables[1];
 
             dataGridView_medicine_update.DataSource = dt1;
             conn.Close();

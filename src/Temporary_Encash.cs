@@ -507,10 +507,9 @@ namespace Clinic
                     double total_money_1 = -(Convert.ToDouble(textBox_reback_money.Text));
 
                     //写购物DB
-                    DateTime time = new DateTime();
                     // This branch stamps the entries with the picker's date. The branch without a
                     // discount uses DateTime.Now.
-                    time = dateTimePicker_temencash.Value;
+                    DateTime time = dateTimePicker_temencash.Value;
                     OleDbCommand SqlCom = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time],[diognose]) values('" + housemaster_id + "','" + suffer_id + "','" + all_money + "','" + time + "','临时还款')", SqlConn);
                     SqlCom.ExecuteNonQuery();
 
@@ -554,9 +553,8 @@ namespace Clinic
                     double total_money = -(Convert.ToDouble(textBox_money.Text));
 
                     //写购物DB
-                    DateTime time = new DateTime();
                     // This branch ignores the date picker.
-                    time = DateTime.Now;
+                    DateTime time = DateTime.Now;
                     OleDbCommand SqlCom = new OleDbCommand("insert into balance([housemaster_id],[suffer_id],[money],[time],[diognose]) values('" + housemaster_id + "','" + suffer_id + "','" + all_money + "','" + time + "','临时还款')", SqlConn);
                     SqlCom.ExecuteNonQuery();
 
