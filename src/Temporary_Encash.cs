@@ -500,11 +500,11 @@ namespace Clinic
                     SqlConn.Open();
 
                     // Repayment and discount are stored as negative money. For example, repaying
-                    // 100 with a discount of 5 gives all_money -105, total_money -100 and
-                    // total_money_1 -5.
+                    // 100 with a discount of 5 gives all_money -105, paid_money -100 and
+                    // discount_money -5.
                     all_money = -(Convert.ToDouble(textBox_money.Text)) - (Convert.ToDouble(textBox_reback_money.Text));
-                    double total_money = -(Convert.ToDouble(textBox_money.Text));
-                    double total_money_1 = -(Convert.ToDouble(textBox_reback_money.Text));
+                    double paid_money = -(Convert.ToDouble(textBox_money.Text));
+                    double discount_money = -(Convert.ToDouble(textBox_reback_money.Text));
 
                     //写购物DB
                     // This branch stamps the entries with the picker's date. The branch without a
@@ -526,10 +526,10 @@ namespace Clinic
                     SqlCom1.ExecuteNonQuery();
 
                     //写购入DB
-                    OleDbCommand SqlCom2 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','临时还款','1','" + total_money + "','" + time + "')", SqlConn);
+                    OleDbCommand SqlCom2 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','临时还款','1','" + paid_money + "','" + time + "')", SqlConn);
                     SqlCom2.ExecuteNonQuery();
 
-                    OleDbCommand SqlCom3 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','折扣','1','" + total_money_1 + "','" + time + "')", SqlConn);
+                    OleDbCommand SqlCom3 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','折扣','1','" + discount_money + "','" + time + "')", SqlConn);
                     SqlCom3.ExecuteNonQuery();
 
                     SqlConn.Close();
@@ -547,10 +547,10 @@ namespace Clinic
                     OleDbConnection SqlConn = ConnClass.DataConn();
                     SqlConn.Open();
 
-                    // With no discount, all_money equals total_money, and only one detail line is
+                    // With no discount, all_money equals paid_money, and only one detail line is
                     // written.
                     all_money = -(Convert.ToDouble(textBox_money.Text));
-                    double total_money = -(Convert.ToDouble(textBox_money.Text));
+                    double paid_money = -(Convert.ToDouble(textBox_money.Text));
 
                     //写购物DB
                     // This branch ignores the date picker.
@@ -571,7 +571,7 @@ namespace Clinic
                     SqlCom1.ExecuteNonQuery();
 
                     //写购入DB
-                    OleDbCommand SqlCom2 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','临时还款','1','" + total_money + "','" + time + "')", SqlConn);
+                    OleDbCommand SqlCom2 = new OleDbCommand("insert into balance_particular([balance_id],[housemaster_id],[suffer_id],[medicine_unit],[medicine_name],[amount],[medicine_price],[time]) values('" + balance_id + "','" + housemaster_id + "','" + suffer_id + "','次','临时还款','1','" + paid_money + "','" + time + "')", SqlConn);
                     SqlCom2.ExecuteNonQuery();
 
                     SqlConn.Close();
