@@ -34,7 +34,6 @@ namespace Clinic
         private Button button1;
 
         private int housemaster_id;
-        private double housemaster_balance;
 
         public Encash_insert()
         {
@@ -62,7 +61,7 @@ namespace Clinic
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     housemaster_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
-                    housemaster_balance = Convert.ToDouble(ds.Tables[0].Rows[0][1].ToString());
+                    double housemaster_balance = Convert.ToDouble(ds.Tables[0].Rows[0][1].ToString());
                     label2.Text = "存在！";
                     groupBox_encash.Enabled = true;
                     groupBox_insert_fare.Enabled = true;
